@@ -1,0 +1,72 @@
+using System;
+using System.Resources;
+using System.Windows.Forms;
+namespace com.rensaro.image.util
+{
+    public static class HDRMessageBox
+    {
+        public static void HDRShowError(String error)
+        {
+            ShowInformationDialog msg = new ShowInformationDialog(error);
+            // CenterParent only takes effect for modal display, so the position must be set before
+            // ShowDialog, which blocks until the dialog closes.
+            msg.StartPosition = FormStartPosition.CenterParent;
+            // With no owner passed, ShowDialog uses the currently active window as owner, so the
+            // dialog centres over whichever window is active.
+            msg.ShowDialog();
+        }
+
+        public static void HDRShowError(String error, bool yes)
+        {
+            ShowInformationDialog msg = new ShowInformationDialog(error,yes);
+            msg.StartPosition = FormStartPosition.CenterParent;
+            msg.ShowDialog();
+        }
+
+        public static void HDRShowError(String error, String cancel)
+        {
+            ShowInformationDialog msg = new ShowInformationDialog(error,cancel);
+            msg.StartPosition = FormStartPosition.CenterParent;
+            msg.ShowDialog();
+        }
+
+        /// <summary>
+        /// The dialog is returned unshown; CenterParent is honoured only if the caller opens it
+        /// with ShowDialog, not Show.
+        /// </summary>
+        public static ShowInformationDialog GetInformation(String error)
+        {
+            ShowInformationDialog msg = new ShowInformationDialog(error);
+            msg.StartPosition = FormStartPosition.CenterParent;
+            return msg;
+        }
+
+        public static ShowInformationDialog GetInformation(String error, bool yes)
+        {
+            ShowInformationDialog msg = new ShowInformationDialog(error, yes);
+            msg.StartPosition = FormStartPosition.CenterParent;
+            return msg;
+        }
+
+
+        public static void HDRShowError2(String error)
+        {
+            p msg = new p(error);
+            msg.StartPosition = FormStartPosition.CenterParent;
+            msg.ShowDialog();
+        }
+
+        /// <summary>
+        /// Same as GetInformation but builds a p; the caller still decides when to show it.
+        /// </summary>
+        public static p GetInformation2(String error)
+        {
+            p msg = new p(error);
+            msg.StartPosition = FormStartPosition.CenterParent;
+            return msg;
+        }
+
+
+     
+    }
+}
