@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using com.imaging.appbase.model.image;
-using com.imaging.appbase.model.tmo;
-using com.imaging.appbase.model.tmo.lib.impl;
 
 
 namespace com.imaging.appbase.model.additional

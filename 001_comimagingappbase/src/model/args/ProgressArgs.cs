@@ -28,7 +28,12 @@ namespace com.imaging.appbase.model.args
 
             ToneMapBegin = 20, 
             ToneMapping = 21, 
-            ToneMapEnd = 22
+            ToneMapEnd = 22,
+
+            // The tone-mapping window's names for the tone-map stages.
+            Init = ToneMapBegin,
+            Running = ToneMapping,
+            Completed = ToneMapEnd
         }
 
         public enum ProgressType : int

@@ -18,7 +18,18 @@ namespace com.imaging.appbase.model.ex
             OutputEx = 101, 
             XBitmapCreateEx = 201, 
             ImageSizeEx = 301, 
-            UnauthEx = 501
+            UnauthEx = 501,
+
+            // The tone-mapping window's names for the same kinds.
+            INVALID_INPUT_IMAGE = InputEx,
+            INVALID_INPUT_PARAM = ImageSizeEx,
+            INVALID_MASK = AlignEx,
+            NEEDED_PARAMETER_NOT_FOUND = OutputEx,
+            UNSUPPORTED_IMAGE_FORMAT = MergeDiffSizeEx,
+            INVALID_EXIF_INFO = TmoEx,
+            MEMORY_ALLOC_FAILED = XBitmapCreateEx,
+            OPERATION_FAILED = MergeEx,
+            LICENSE_EXPIRED = UnauthEx
         }
 
         protected ExceptionType id;

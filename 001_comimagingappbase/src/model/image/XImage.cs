@@ -97,7 +97,7 @@ namespace com.imaging.appbase.model.image
             get { return _TmoPreviewSize; }
             set { _TmoPreviewSize = value; }
         }
-        public enum PreviewSize { Large = 1, Medium=2,Samll=3}
+        public enum PreviewSize { Large = 1, Medium=2,Samll=3, Small = Samll}
         public XImage XPreview
         {
             get { return this._preview; }

@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using com.imaging.appbase.model.entity;
 using com.imaging.appbase.model.image;
 using com.imaging.appbase.model.ex;
 using com.imaging.appbase.util;

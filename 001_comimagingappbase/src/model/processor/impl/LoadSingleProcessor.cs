@@ -2,7 +2,6 @@ using System;
 using com.imaging.appbase.model.args;
 using com.imaging.appbase.model.processor;
 using com.imaging.appbase.model.processor.impl;
-using com.imaging.appbase.model.processor.process;
 
 namespace com.imaging.appbase.model.processor.impl
 {

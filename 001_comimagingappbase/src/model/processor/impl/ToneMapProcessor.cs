@@ -1,5 +1,4 @@
 using System;
-using com.imaging.appbase.model.entity;
 using com.imaging.appbase.model.image;
 using com.imaging.appbase.model.ex;
 using com.imaging.appbase.util;
