@@ -59,6 +59,7 @@ namespace com.rensaro
             this.helpMenu.Text = menu.MainWindowMenuHelp;
             this.aboutItem.Text = menu.MainWindowMenuAbout;
             GlobalManager.getProcessorManager().registerProcessCompletedEventHandler(ProcessCompleted);
+            Disposed += (s, e) => GlobalManager.getProcessorManager().removeProcessCompletedEventHandler(ProcessCompleted);
         }
 
         private void openItem_Click(object sender, EventArgs e)

@@ -6,15 +6,11 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using com.rensaro.helper.model.Smooth;
 using com.rensaro.helper.model.Localization;
-using com.rensaro.comman;
 using com.rensaro.Properties;
 using com.imaging.appbase.manager;
-using com.imaging.appbase.model.helpers;
 using ComponentFactory.Krypton.Toolkit;
 using com.imaging.appbase.model.processor.impl;
-using com.imaging.appbase.model.thread;
 using com.rensaro.controls.slider;
 using com.rensaro.controls.canvas;
 using com.rensaro.helper.model;
@@ -220,6 +216,7 @@ namespace com.rensaro
 			base.Name = "Smooth";
 			this.Text = "Smooth";
 			base.Load += new EventHandler(this.Smooth_Load_1);
+			base.FormClosing += new FormClosingEventHandler(this.Smooth_FormClosing);
 			((ISupportInitialize)this.kryptonPanel).EndInit();
 			this.kryptonPanel.ResumeLayout(false);
 			this.kryptonPanel.PerformLayout();
@@ -399,8 +396,8 @@ namespace com.rensaro
 		{
 			int width = src.Width;
 			int height = src.Height;
-			XBitmapData data = new XBitmapData(width, height, XBitmapData.BitmapType.RGB, false);
-			byte* firstPlane = (byte*)data.Data.ToPointer();
+			XBitmapData data = new XBitmapData(width, height, XBitmapData.BitmapType.BYTE, false);
+			byte* firstPlane = (byte*)data.Data;
 			// Each plane is width*height bytes, filled in the bitmap's own byte order. For
 			// example, 4x3 pixels give planes of 12 bytes at offsets 0, 12 and 24.
 			byte* secondPlane = firstPlane + (width * height);
@@ -451,7 +448,7 @@ namespace com.rensaro
 			e.Cancel = this.cancel;
 			if (!this.save)
 			{
-				if (mainWin.canvas1.Image != null)
+				if (mainWin.canvas1.Image != null && mainWin.canvas1.Image != this.srcBitmap)
 					mainWin.canvas1.Image.Dispose();
 				this.mainWin.canvas1.Image = this.srcBitmap;
 			}
