@@ -324,30 +324,29 @@ namespace com.imaging.appbase.model.algorithm.impl
             {
                 for (int x = 0; x < w; x++)
                 {
-                    // Each channel is a table of row pointers, read as 32-bit ints, which holds
-                    // only in a 32-bit process.
-                    BWriter.Write(*((Single*)*(IntPtr*)((int*)(*Merge_result).b + y) + x));
+                    // Each channel is a table of row pointers.
+                    BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).b + y) + x));
                 }
             }
             for (int y = 0; y < h; y++)
             {
                 for (int x = 0; x < w; x++)
                 {
-                    BWriter.Write(*((Single*)*(IntPtr*)((int*)(*Merge_result).g + y) + x));
+                    BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).g + y) + x));
                 }
             }
             for (int y = 0; y < h; y++)
             {
                 for (int x = 0; x < w; x++)
                 {
-                    BWriter.Write(*((Single*)*(IntPtr*)((int*)(*Merge_result).r + y) + x));
+                    BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).r + y) + x));
                 }
             }
             for (int y = 0; y < h; y++)
             {
                 for (int x = 0; x < w; x++)
                 {
-                    BWriter.Write(*((Single*)*(IntPtr*)((int*)(*Merge_result).lum + y) + x));
+                    BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).lum + y) + x));
                 }
             }
             fs.Close();
