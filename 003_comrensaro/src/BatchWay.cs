@@ -544,7 +544,7 @@ namespace com.rensaro
                 {
                     string outName2 = Path.GetFileNameWithoutExtension(_OrgFileName[i]);
                     tempFileNames[k][0] = _OrgFileName[i];
-                    outName2 = txtSavJpgFilePath + "\\" + outName2;
+                    outName2 = Path.Combine(txtSavJpgFilePath, outName2);
                     _outFileName[k] = outName2;
                     j = k;
                 }
@@ -594,7 +594,7 @@ namespace com.rensaro
                     //判断匹配是否成功<符合要求后开始添加文件名输出>
                     if (icount == sNum - 1)
                     {
-                        outName = txtSavJpgFilePath + "\\" + outName;
+                        outName = Path.Combine(txtSavJpgFilePath, outName);
                         _outFileName[zNum] = outName;
                         j = zNum;
                         gFile++;

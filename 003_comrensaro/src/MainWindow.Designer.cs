@@ -24,6 +24,11 @@ namespace com.rensaro
             this.openItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveAsItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.imageMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.toneMappingItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.smoothItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.batchItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutItem = new System.Windows.Forms.ToolStripMenuItem();
             this.canvas1 = new com.rensaro.controls.canvas.Canvas();
@@ -40,6 +45,8 @@ namespace com.rensaro
             // 
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenu,
+            this.imageMenu,
+            this.toolsMenu,
             this.helpMenu});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
@@ -62,6 +69,27 @@ namespace com.rensaro
             this.saveAsItem.Click += new System.EventHandler(this.saveAsItem_Click);
             this.exitItem.Name = "exitItem";
             this.exitItem.Click += new System.EventHandler(this.exitItem_Click);
+            // 
+            // imageMenu
+            // 
+            this.imageMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toneMappingItem,
+            this.smoothItem});
+            this.imageMenu.Name = "imageMenu";
+            this.toneMappingItem.Name = "toneMappingItem";
+            this.toneMappingItem.Enabled = false;
+            this.toneMappingItem.Click += new System.EventHandler(this.toneMappingItem_Click);
+            this.smoothItem.Name = "smoothItem";
+            this.smoothItem.Enabled = false;
+            this.smoothItem.Click += new System.EventHandler(this.smoothItem_Click);
+            // 
+            // toolsMenu
+            // 
+            this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.batchItem});
+            this.toolsMenu.Name = "toolsMenu";
+            this.batchItem.Name = "batchItem";
+            this.batchItem.Click += new System.EventHandler(this.batchItem_Click);
             // 
             // helpMenu
             // 
@@ -117,6 +145,11 @@ namespace com.rensaro
         private System.Windows.Forms.ToolStripMenuItem openItem;
         private System.Windows.Forms.ToolStripMenuItem saveAsItem;
         private System.Windows.Forms.ToolStripMenuItem exitItem;
+        private System.Windows.Forms.ToolStripMenuItem imageMenu;
+        private System.Windows.Forms.ToolStripMenuItem toneMappingItem;
+        private System.Windows.Forms.ToolStripMenuItem smoothItem;
+        private System.Windows.Forms.ToolStripMenuItem toolsMenu;
+        private System.Windows.Forms.ToolStripMenuItem batchItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripMenuItem aboutItem;
         public com.rensaro.controls.canvas.Canvas canvas1;

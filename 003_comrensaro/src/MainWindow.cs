@@ -9,6 +9,7 @@ using com.imaging.appbase.model.ex;
 using com.imaging.appbase.model.image;
 using com.imaging.appbase.model.param;
 using com.imaging.appbase.util;
+using com.rensaro.helper.manager;
 using com.rensaro.helper.model.Localization;
 using com.rensaro.image.util;
 
@@ -24,6 +25,10 @@ namespace com.rensaro
         /// </summary>
         public static bool IsFreeVersion = true;
         public static bool isJPTrialVersion;
+        /// <summary>
+        /// The open batch window; BatchWay clears it when it closes.
+        /// </summary>
+        public static BatchWay mBatchForm;
 
         /// <summary>
         /// The kinds Save As offers, in the order of SaveAs's kind.
@@ -35,6 +40,7 @@ namespace com.rensaro
         private MenunLocalization menu;
 
         public bool _TmoWindowShow;
+        private bool finalTonemap;
         public ImageUtil.ImageRotateAngle Angle { get; set; }
         public bool isNewImage { get; set; }
         public int InitSmoothValue { get; set; }
@@ -58,6 +64,11 @@ namespace com.rensaro
             this.exitItem.Text = menu.MainWindowMenuExit;
             this.helpMenu.Text = menu.MainWindowMenuHelp;
             this.aboutItem.Text = menu.MainWindowMenuAbout;
+            this.imageMenu.Text = menu.MainWindowMenuImage;
+            this.toneMappingItem.Text = menu.MainWindowMenuToneMapping;
+            this.smoothItem.Text = menu.MainWindowMenuSmooth;
+            this.toolsMenu.Text = menu.MainWindowMenuTools;
+            this.batchItem.Text = menu.MainWindowMenuBatch;
             GlobalManager.getProcessorManager().registerProcessCompletedEventHandler(ProcessCompleted);
             Disposed += (s, e) => GlobalManager.getProcessorManager().removeProcessCompletedEventHandler(ProcessCompleted);
         }
@@ -86,22 +97,35 @@ namespace com.rensaro
         private void ProcessCompleted(object sender, EventArgs e)
         {
             ProgressArgs args = (ProgressArgs)e;
-            // Tone-map runs report here too; they belong to the tone-mapping window.
-            if (args.ProgType != ProgressArgs.ProgressType.MergeLoad)
+            // Tone-map runs report here too; they belong to the tone-mapping window, except the
+            // one doFinalTonemap starts.
+            bool final = finalTonemap && args.ProgType == ProgressArgs.ProgressType.ToneMap;
+            if (args.ProgType != ProgressArgs.ProgressType.MergeLoad && !final)
                 return;
+            finalTonemap = false;
             setBusy(false);
             if (args.Error)
             {
+                canvas1.Image = Result;
                 HDRMessageBox.HDRShowError(errorText(args.ExceptionInfo), "");
                 return;
             }
             XImage image = GlobalManager.getIXImageManager().getCurrentXImage();
+            if (final)
+            {
+                Bitmap result = (Bitmap)image.ShowImage.Clone();
+                ImageHelper.getWorkFlowManager().getPostWorkFlow().normalWorkFlow(ImageHelper.getParamManager().Current(), ref result, Angle);
+                showResult(result);
+                return;
+            }
             if (IsFreeVersion)
                 image.GetFreeVersionXImage();
             Angle = ImageUtil.ImageRotateAngle.Rotate0;
             isNewImage = true;
             showResult((Bitmap)image.ShowImage.Clone());
             saveAsItem.Enabled = true;
+            toneMappingItem.Enabled = true;
+            smoothItem.Enabled = true;
         }
 
         private string errorText(Exception e)
@@ -138,6 +162,8 @@ namespace com.rensaro
             pictureBox1.BringToFront();
             openItem.Enabled = !busy;
             saveAsItem.Enabled = !busy && Result != null;
+            toneMappingItem.Enabled = !busy && Result != null;
+            smoothItem.Enabled = !busy && Result != null;
         }
 
         private void saveAsItem_Click(object sender, EventArgs e)
@@ -191,6 +217,48 @@ namespace com.rensaro
                     output.saveTiff32(hdr, path);
                     break;
             }
+        }
+
+        /// <summary>
+        /// The tone-mapping window works on the current image while this window is hidden.
+        /// </summary>
+        private void toneMappingItem_Click(object sender, EventArgs e)
+        {
+            TonemapWindow2 window = new TonemapWindow2(this);
+            _TmoWindowShow = true;
+            window.Show();
+            Hide();
+        }
+
+        /// <summary>
+        /// Tone-maps the full image with the current settings in the background; ProcessCompleted
+        /// then applies the post work flow with the rotation, shows the result and keeps it.
+        /// </summary>
+        public void doFinalTonemap(ImageUtil.ImageRotateAngle angle)
+        {
+            XImage image = GlobalManager.getIXImageManager().getCurrentXImage();
+            image.XBitmap.TonemapParameter = ImageHelper.getParamManager().Current().ToTonemapParam(image.XBitmap.TonemapParameter);
+            Angle = angle;
+            finalTonemap = true;
+            setBusy(true);
+            GlobalManager.getProcessorManager().runToneMapProcessor(image);
+        }
+
+        private void smoothItem_Click(object sender, EventArgs e)
+        {
+            using (Smooth smooth = new Smooth(canvas1, this))
+                smooth.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// One batch window at a time; this window stays hidden until it closes.
+        /// </summary>
+        private void batchItem_Click(object sender, EventArgs e)
+        {
+            if (mBatchForm == null)
+                mBatchForm = new BatchWay(this);
+            mBatchForm.Show();
+            Hide();
         }
 
         private void aboutItem_Click(object sender, EventArgs e)

@@ -6,19 +6,18 @@ using com.rensaro.helper.model.param;
 using com.rensaro.image.util;
 using com.imaging.appbase.model.image;
 using com.imaging.appbase.model.param;
-using com.imaging.appbase.util.configure;
 using com.rensaro.helper.model.Localization;
 using com.rensaro.helper.manager;
 using com.rensaro.appbase.model.global;
-using com.rensaro.appbase.model.tmo_param_creator;
 using com.rensaro.appbase.model.appconfigure;
 using com.rensaro.controls.histogram;
 using com.rensaro.helper;
-using com.imaging.appbase.editprocessor;
 using com.imaging.appbase.manager;
 using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Navigator;
 using com.rensaro.controls.scroll;
+using com.rensaro.controls.slider;
+using com.rensaro.helper.util;
 
 
 namespace com.rensaro
@@ -336,5 +335,275 @@ namespace com.rensaro
                 base.Dispose(disposing);
             }
 
+        private void enterFocus()
+        {
+            // The scroll bar holds the focus, so the wheel reaches FormSample_MouseWheel.
+            customScrollbar1.Focus();
+        }
+
+        private MSlider[] sliders()
+        {
+            return new MSlider[] { mSlider1, mSlider2, mSlider3, mSlider4, mSlider5, mSlider6, mSlider7, mSlider8, mSlider9 };
+        }
+
+        private KryptonTextBox[] textBoxes()
+        {
+            return new KryptonTextBox[] { txt1, txt2, txt3, txt4, txt5, txt6, txt7, txt8, txt9 };
+        }
+
+        /// <summary>
+        /// The controls that start or change a run. Cancel is not among them.
+        /// </summary>
+        private List<Control> runControls()
+        {
+            List<Control> controls = new List<Control>(sliders());
+            controls.AddRange(textBoxes());
+            controls.AddRange(new Control[] { kryptonRadioButton1, kryptonRadioButton2, kryptonRadioButton3, SmallRadioButton, MediumRadioButton, LargeRadioButton,
+                kryptonButton1, kryptonButton2, kryptonButton3, kryptonButton4, SaveParamsComBox, SaveParams, RemoveParams, removeall, kryptonButton7, kryptonButton8 });
+            return controls;
+        }
+
+        private void disableAll()
+        {
+            foreach (Control c in runControls())
+            {
+                c.Enabled = false;
+            }
+        }
+
+        private void enableAll()
+        {
+            foreach (Control c in runControls())
+            {
+                c.Enabled = true;
+            }
+            // Back and Forward follow the history. The fourth slider stays locked for DRAGO, as
+            // ProcessCompleted expects.
+            ParamManager pm = ImageHelper.getParamManager();
+            kryptonButton1.Enabled = pm.CurrentIndex() > 0;
+            kryptonButton2.Enabled = pm.CurrentIndex() < pm.Count() - 1;
+            mSlider4.Enabled = txt4.Enabled = enhanceMethod != TonemapParam.Methods.DRAGO;
+        }
+
+        /// <summary>
+        /// Stores the current settings under the typed name.
+        /// </summary>
+        private void SaveParams_Click(object sender, EventArgs e)
+        {
+            string name = SaveParamsComBox.Text.Trim();
+            if (name.Length == 0 || name == meun.EnterNameHere)
+            {
+                HDRMessageBox.HDRShowError(meun.EnterNameHere, "");
+                return;
+            }
+            ImageHelper.getConfigureManager().getTmoPreferedParamConfig().SavePreferedParam(name, ImageHelper.getParamManager().Current());
+            if (!SaveParamsComBox.Items.Contains(name))
+            {
+                SaveParamsComBox.Items.Add(name);
+            }
+        }
+
+        /// <summary>
+        /// The saved presets are listed, the controls take the current settings, and checking
+        /// Large runs the first preview. This waits for Shown: on Mono, Load comes while the
+        /// window's handle is still being made, when a completion would not be passed to this
+        /// window's thread.
+        /// </summary>
+        private void TonemapWindow2_Shown(object sender, EventArgs e)
+        {
+            SaveParamsComBox.Items.AddRange(ImageHelper.getConfigureManager().getTmoPreferedParamConfig().GetPreferedParamNames().ToArray());
+            if (SaveParamsComBox.Items.Count == 0)
+            {
+                SaveParamsComBox.Text = meun.EnterNameHere;
+            }
+            Params p = ImageHelper.getParamManager().Current();
+            setSliderPosition(p);
+            setTmoMethod(p.Method);
+            LargeRadioButton.Checked = true;
+        }
+
+        /// <summary>
+        /// Tone-maps the preview with p; ProcessCompleted shows the result.
+        /// </summary>
+        private void runPreview(Params p)
+        {
+            XImage img = GlobalManager.getIXImageManager().getCurrentXImage().XPreview;
+            img.XBitmap.TonemapParameter = p.TmoParam;
+            Modified = true;
+            _backOrForward = false;
+            disableAll();
+            showBusyBar(true);
+            GlobalManager.getProcessorManager().runToneMapProcessor(img);
+        }
+
+        /// <summary>
+        /// setTmoMethod sets enhanceMethod before it checks a button, so its own checks stop here.
+        /// </summary>
+        private void methodRadioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            TonemapParam.Methods m = sender == kryptonRadioButton3 ? TonemapParam.Methods.DRAGO
+                : sender == kryptonRadioButton2 ? TonemapParam.Methods.PHOTOGRAPHIC : TonemapParam.Methods.TREEMAP_GLOBAL;
+            if (!((RadioButton)sender).Checked || m == enhanceMethod)
+            {
+                return;
+            }
+            ParamManager pm = ImageHelper.getParamManager();
+            pm.selectMethod(m);
+            setTmoMethod(m);
+            setSliderPosition(pm.Current());
+            runPreview(pm.Current());
+        }
+
+        private void slider_ValueChanged(object sender, EventArgs e)
+        {
+            MSlider slider = (MSlider)sender;
+            textBoxes()[Array.IndexOf(sliders(), slider)].Text = slider.Value.ToString();
+        }
+
+        /// <summary>
+        /// Sliders 1 to 4 make a new history entry, tone-mapped on the preview.
+        /// </summary>
+        private void toneSlider_SliderMouseUp(object sender, EventArgs e)
+        {
+            // A click moves the slider without raising ValueChanged.
+            slider_ValueChanged(sender, e);
+            ParamManager pm = ImageHelper.getParamManager();
+            Params p = pm.createParam(pm.Current());
+            p.Intensity = mSlider1.Value;
+            p.Lum = mSlider2.Value;
+            if (enhanceMethod == TonemapParam.Methods.DRAGO)
+            {
+                // The inverse of setSliderPosition.
+                p.Brightness = mSlider3.Value / 50f;
+                p.Saturation = mSlider4.Value / 100f * 2;
+            }
+            else
+            {
+                p.Gamma = mSlider3.Value;
+                p.Light = mSlider4.Value;
+            }
+            pm.addParam(p);
+            runPreview(p);
+        }
+
+        /// <summary>
+        /// Sliders 5 to 9 make a new history entry, applied to the last tone-mapped preview
+        /// without a rerun.
+        /// </summary>
+        private void postSlider_SliderMouseUp(object sender, EventArgs e)
+        {
+            slider_ValueChanged(sender, e);
+            ParamManager pm = ImageHelper.getParamManager();
+            Params p = pm.createParam(pm.Current());
+            p.Roffset = r = mSlider5.Value - 50;
+            p.Goffset = g = mSlider6.Value - 50;
+            p.Boffset = b = mSlider7.Value - 50;
+            p.BlackPoint = blackPoint = mSlider8.Value;
+            p.WhitePoint = whitePoint = 255 - mSlider9.Value;
+            pm.addParam(p);
+            Bitmap img = GlobalManager.getIXImageManager().getCurrentXImage().XPreview.ShowImage.Clone() as Bitmap;
+            ImageHelper.getWorkFlowManager().getPostWorkFlow().normalWorkFlow(p, ref img, _master.Angle);
+            Modified = true;
+            canvas1.Image = img;
+            histogramGraph1.Image = img;
+            histogramGraph2.Image = img;
+            histogramGraph3.Image = img;
+            histogramGraph4.Image = img;
+            Result = img;
+            enableAll();
+        }
+
+        /// <summary>
+        /// Enter in a value box moves its slider there, as if the slider were released.
+        /// </summary>
+        private void txt_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar != '\r')
+            {
+                return;
+            }
+            e.Handled = true;
+            KryptonTextBox box = (KryptonTextBox)sender;
+            int i = Array.IndexOf(textBoxes(), box);
+            MSlider slider = sliders()[i];
+            int value = 0;
+            if (!NumberUtil.IntParse(box.Text.Trim(), ref value) || value < slider.Min || value > slider.Max)
+            {
+                HDRMessageBox.HDRShowError(validNumber, "");
+                box.Text = slider.Value.ToString();
+                return;
+            }
+            slider.Value = value;
+            if (i < 4)
+            {
+                toneSlider_SliderMouseUp(slider, e);
+            }
+            else
+            {
+                postSlider_SliderMouseUp(slider, e);
+            }
+        }
+
+        private void MediumRadioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            if (MediumRadioButton.Checked)
+            {
+                _master.TmoWindowOrgSize = false;
+                _master.TmoWindowSmall = false;
+                runPreviewSize(1, XImage.PreviewSize.Medium, com.rensaro.controls.canvas.Canvas.DisplayMode.Medium);
+            }
+        }
+
+        private void LargeRadioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            if (LargeRadioButton.Checked)
+            {
+                _master.TmoWindowOrgSize = true;
+                _master.TmoWindowSmall = false;
+                runPreviewSize(0, XImage.PreviewSize.Large, com.rensaro.controls.canvas.Canvas.DisplayMode.Large);
+            }
+        }
+
+        /// <summary>
+        /// As the Small button does: the preview at 1 / (shrink + 1) of its size, tone-mapped with
+        /// the current settings.
+        /// </summary>
+        private void runPreviewSize(int shrink, XImage.PreviewSize size, com.rensaro.controls.canvas.Canvas.DisplayMode mode)
+        {
+            XImage ximage = GlobalManager.getIXImageManager().getCurrentXImage();
+            ximage.preview(shrink);
+            ximage.XPreview.TmoPreviewSize = size;
+            canvas1.Mode = mode;
+            runPreview(ImageHelper.getParamManager().Current());
+        }
+
+        /// <summary>
+        /// Reset: the current method's default settings as a new history entry.
+        /// </summary>
+        private void kryptonButton7_Click(object sender, EventArgs e)
+        {
+            Params p = new Params();
+            p.Method = enhanceMethod;
+            ImageHelper.getParamManager().addParam(p);
+            setSliderPosition(p);
+            runPreview(p);
+        }
+
+        private void SaveParamsComBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (SaveParamsComBox.SelectedItem == null)
+            {
+                return;
+            }
+            Params p = ImageHelper.getConfigureManager().getTmoPreferedParamConfig().GetPreferedParam(SaveParamsComBox.SelectedItem.ToString());
+            if (p == null)
+            {
+                return;
+            }
+            ImageHelper.getParamManager().addParam(p);
+            setSliderPosition(p);
+            setTmoMethod(p.Method);
+            runPreview(p);
+        }
     }
 }

@@ -7,6 +7,7 @@ using System.Drawing;
 using com.imaging.appbase.model;
 using com.imaging.appbase.model.ex;
 using com.imaging.appbase.manager;
+using com.imaging.appbase.util;
 using ComponentFactory.Krypton.Navigator;
 using System.Drawing.Drawing2D;
 using com.rensaro.image.util;
@@ -16,7 +17,6 @@ using com.rensaro.helper.model.param;
 using com.rensaro.helper.model.workflow;
 using com.rensaro.helper.model;
 using com.rensaro.helper.model.Localization;
-using com.rensaro.tomorphing;
 using com.imaging.appbase.model.args;
 using System.Diagnostics;
 using ComponentFactory.Krypton.Toolkit;
@@ -481,6 +481,7 @@ namespace com.rensaro
             // PHOTOGRAPHIC and DRAGO. A method outside the three cases checks no radio button.
             mSlider4.Visible = false;
             kryptonLabel4.Visible = false;
+            txt4.Visible = false;
 
             switch (m)
             {
@@ -490,11 +491,13 @@ namespace com.rensaro
                 case TonemapParam.Methods.PHOTOGRAPHIC:
                     mSlider4.Visible = true;
                     kryptonLabel4.Visible = true;
+                    txt4.Visible = true;
                     this.kryptonRadioButton2.Checked = true;
                     break;
                 case TonemapParam.Methods.DRAGO:
                     mSlider4.Visible = true;
                     kryptonLabel4.Visible = true;
+                    txt4.Visible = true;
                     this.kryptonRadioButton3.Checked = true;
                     break;
                 default:
@@ -690,6 +693,7 @@ namespace com.rensaro
             _master.Visible = true;
             Clear();
             GlobalManager.getProcessorManager().removeProcessCompletedEventHandler(ProcessCompleted);
+            GlobalManager.getProcessorManager().removeProgressChangedEventHandler(ProcessChanging);
         }
 
 

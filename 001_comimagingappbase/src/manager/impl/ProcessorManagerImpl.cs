@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using com.imaging.appbase.model.image;
 using com.imaging.appbase.model.param;
 using com.imaging.appbase.model.processor.impl;
@@ -40,6 +41,9 @@ namespace com.imaging.appbase.manager.impl
 
         public void runToneMapProcessor(XImage image)
         {
+            // A run in progress ends first: aborted, it could leave its bitmap locked.
+            while (toneMapProcessor.isRunning())
+                Thread.Sleep(5);
             toneMapProcessor.reset();
             toneMapProcessor.init(image);
             toneMapProcessor.start();

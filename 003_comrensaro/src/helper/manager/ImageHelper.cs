@@ -12,6 +12,8 @@ namespace com.rensaro.helper.manager
         private static ConfigureManager configureManager;
         private static ParamManager paramManager;
         private static WorkFlowManager workFlowManager;
+        private static BatchManager batchManager;
+        private static SaveBatchDefaultParams saveBatchDefaultParams;
 
         /// <summary>
         /// The settings file HDRConfig.ini beside the program.
@@ -34,6 +36,16 @@ namespace com.rensaro.helper.manager
         public static WorkFlowManager getWorkFlowManager()
         {
             lock (sync) return workFlowManager ?? (workFlowManager = new WorkFlowManager());
+        }
+
+        public static BatchManager getBatchManager()
+        {
+            lock (sync) return batchManager ?? (batchManager = new BatchManager());
+        }
+
+        public static SaveBatchDefaultParams GetSaveBatchDefaultParams()
+        {
+            lock (sync) return saveBatchDefaultParams ?? (saveBatchDefaultParams = new SaveBatchDefaultParams(getConfigureManager().getHDRConfig()));
         }
     }
 }

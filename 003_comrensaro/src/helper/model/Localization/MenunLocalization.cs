@@ -105,6 +105,17 @@ namespace com.rensaro.helper.model.Localization
         public string MainWindowMenuExit { get; private set; }
         public string MainWindowMenuHelp { get; private set; }
         public string MainWindowMenuAbout { get; private set; }
+        public string MainWindowMenuImage { get; private set; }
+        public string MainWindowMenuToneMapping { get; private set; }
+        public string MainWindowMenuSmooth { get; private set; }
+        public string MainWindowMenuTools { get; private set; }
+        public string MainWindowMenuBatch { get; private set; }
+        public string SettingWindowTittle { get; private set; }
+        public string SettingWindowStrength { get; private set; }
+        public string SettingWindowBrightness { get; private set; }
+        public string SettingWindowSaturation { get; private set; }
+        public string SettingWindowGamma { get; private set; }
+        public string SettingWindowLight { get; private set; }
         public string MainWindowErrorDifferentSize { get; private set; }
         public string MainWindowErrorCanNotRead { get; private set; }
         public string MainWindowErrorMergeFailed { get; private set; }
@@ -212,6 +223,17 @@ namespace com.rensaro.helper.model.Localization
             MainWindowMenuExit = "Exit";
             MainWindowMenuHelp = "Help";
             MainWindowMenuAbout = "About";
+            MainWindowMenuImage = "Image";
+            MainWindowMenuToneMapping = "Tone Mapping...";
+            MainWindowMenuSmooth = "Smooth...";
+            MainWindowMenuTools = "Tools";
+            MainWindowMenuBatch = "Batch...";
+            SettingWindowTittle = "Batch Tone Mapping Setting";
+            SettingWindowStrength = "Strength";
+            SettingWindowBrightness = "Brightness";
+            SettingWindowSaturation = "Saturation";
+            SettingWindowGamma = "Gamma";
+            SettingWindowLight = "Light";
             MainWindowErrorDifferentSize = "The images differ in size, or RAW files are mixed with others.";
             MainWindowErrorCanNotRead = "An image can't be read.";
             MainWindowErrorMergeFailed = "The images could not be merged.";
