@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 using com.imaging.appbase.manager;
 using com.rensaro;
+using com.imaging.appbase.model.registor;
 using com.rensaro.helper.manager;
 
 public class MainWindowTests
@@ -68,6 +69,14 @@ public class MainWindowTests
             about.Show();
             Assert.Equal(ImageHelper.getConfigureManager().getHDRConfig().CurrentVersion, Field<Control>(about, "LabelVersion").Text);
         }
+    }
+
+    [Fact]
+    public void WithoutAStoredLicenceNothingAuthorises()
+    {
+        Assert.False(regist.IsOrNotRegist);
+        Assert.False(GlobalManager.getAuthManager().authorize("user", "0123456789abcdef012345678"));
+        Assert.True(GlobalManager.getAuthManager().IsFreeVersion);
     }
 
     [Fact]
