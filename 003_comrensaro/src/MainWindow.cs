@@ -123,9 +123,8 @@ namespace com.rensaro
             Angle = ImageUtil.ImageRotateAngle.Rotate0;
             isNewImage = true;
             showResult((Bitmap)image.ShowImage.Clone());
-            saveAsItem.Enabled = true;
-            toneMappingItem.Enabled = true;
-            smoothItem.Enabled = true;
+            // The items that need a result follow it.
+            setBusy(false);
         }
 
         private string errorText(Exception e)
