@@ -1,13 +1,10 @@
 /* Stand-in for the maker's native merge engine hdrmerge.dll, which can't be had.
- * Written from the calls in AlgorithmImpl.merge8. It does not align: the images stay as
- * they are. The merge is the weighted average of the exposures' linear values divided by
- * each exposure. Images hold three planes of w*h samples: blue, green, red.
+ * Written from the calls in AlgorithmImpl.merge8. hmAlign moves each exposure onto the
+ * first one by the translation align.h finds over five pyramid levels. The merge is the
+ * weighted average of the exposures' linear values divided by each exposure. Images hold
+ * three planes of w*h samples: blue, green, red.
  */
-#include <math.h>
-#include <stdlib.h>
-#include <string.h>
-
-typedef void (*Progress)(int percent);
+#include "align.h"
 
 /* Constant.Merge_result: per plane a table of h row pointers to w floats;
  * b, g and r are the colour relative to lum, the luminance. */
@@ -66,13 +63,9 @@ int hmSetEV(Merger *m, const float *ev, int isTrue)
 
 int hmAlign(Merger *m, int *nw, int *nh, Progress prog)
 {
-    if (prog)
-        prog(0);
     *nw = m->w;
     *nh = m->h;
-    if (prog)
-        prog(100);
-    return 1;
+    return alignImages(m->src, m->w, m->h, m->bits, m->n, 5, 0, 0, prog);
 }
 
 static float **rows(int w, int h)
