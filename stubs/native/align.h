@@ -152,6 +152,8 @@ static void search(const Level *ref, const Level *mov, int count, int rotSteps, 
             for (int j = -r; j <= r; j++)
                 for (int i = -r; i <= r; i++)
                 {
+                    if (t == 0 && i == 0 && j == 0)
+                        continue;
                     double at = a + t * rotStep * M_PI / 180, e = mismatch(&ref[l], &mov[l], x + i, y + j, at);
                     if (e < best - 1e-9)
                     {
