@@ -206,15 +206,13 @@ static int moveImage(void *data, int w, int h, int bits, int dx, int dy, double 
 static int alignImages(void **data, int w, int h, int bits, int n, int levels, int rotSteps, float rotStep,
                        Progress prog)
 {
-    int refIndex = 0, count = levels < 1 ? 1 : levels, ok = 1, done = 1;
+    int count = levels < 1 ? 1 : levels, ok = 1;
     Level ref[count], mov[count];
     if (prog)
         prog(0);
-    int refCount = buildLevels(ref, count, greyOf(data[refIndex], w, h, bits), w, h);
-    for (int i = 0; i < n && refCount > 0 && ok; i++)
+    int refCount = buildLevels(ref, count, greyOf(data[0], w, h, bits), w, h);
+    for (int i = 1; i < n && refCount > 0 && ok; i++)
     {
-        if (i == refIndex)
-            continue;
         int dx, dy;
         double angle;
         int movCount = buildLevels(mov, refCount, greyOf(data[i], w, h, bits), w, h);
@@ -226,7 +224,7 @@ static int alignImages(void **data, int w, int h, int bits, int n, int levels, i
         }
         freeLevels(mov, movCount);
         if (prog)
-            prog(100 * ++done / n);
+            prog(100 * (i + 1) / n);
     }
     freeLevels(ref, refCount);
     if (prog)
