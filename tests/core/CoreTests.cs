@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
 using Xunit;
 using com.imaging.appbase.manager;
 using com.imaging.appbase.model.args;
@@ -9,6 +11,7 @@ using com.imaging.appbase.model.ex;
 using com.imaging.appbase.model.image;
 using com.imaging.appbase.model.param;
 using com.imaging.appbase.model.processor.impl;
+using com.imaging.appbase.model.SmoothAlgorithm;
 
 public class CoreTests
 {
@@ -156,6 +159,103 @@ public class CoreTests
         using (Bitmap b = TestImages.Exposure(64, 48, 1))
             GlobalManager.getOutputManager().saveTiff16Image(b, file);
         Assert.Equal(new ushort[] { 16, 16, 16 }, TiffBitsPerSample(File.ReadAllBytes(file)));
+    }
+
+    [Fact]
+    public void TiffSavesIntoAMissingFolderFail()
+    {
+        string dir = TestImages.NewFolder(), missing = Path.Combine(dir, "missing", "out.tif");
+        XBitmapData merged = Merge(TestImages.Bracket(dir, "scene", 64, 48, ImageFormat.Png, ".png")).XBitmap;
+        merged.allocLumOut();
+        using (Bitmap b = TestImages.Exposure(64, 48, 1))
+            Assert.ThrowsAny<Exception>(() => GlobalManager.getOutputManager().saveTiff16Image(b, missing));
+        Assert.ThrowsAny<Exception>(() => GlobalManager.getOutputManager().saveTiff16(merged, missing, 0, 0, 0, 0, 255));
+        Assert.ThrowsAny<Exception>(() => GlobalManager.getOutputManager().saveTiff32(merged, missing));
+        Assert.False(Directory.Exists(Path.GetDirectoryName(missing)));
+    }
+
+    [Fact]
+    public unsafe void BitmapFromAnOpenCvImageTakesEachChannelOfEachRow()
+    {
+        // Five pixels of three bytes make rows of 15 bytes, padded to a widthStep of 16.
+        IntPtr cv = DrCv.cvCreateImage(new Size(5, 2), DrCv.IPL_DEPTH.IPL_DEPTH_8U, 3);
+        try
+        {
+            DrCv.IplImage ipl = (DrCv.IplImage)Marshal.PtrToStructure(cv, typeof(DrCv.IplImage));
+            Assert.Equal(16, ipl.widthStep);
+            for (int y = 0; y < 2; y++)
+                for (int x = 0; x < 5; x++)
+                    for (int c = 0; c < 3; c++)
+                        ((byte*)ipl.imageData)[y * ipl.widthStep + 3 * x + c] = (byte)(100 * c + 10 * y + x);
+            using (XBitmapData data = new XBitmapData(ipl, XBitmapData.BitmapType.BYTE, false))
+                for (int c = 0; c < 3; c++)
+                    for (int i = 0; i < 10; i++)
+                        Assert.Equal(100 * c + 10 * (i / 5) + i % 5, ((byte*)data.Data)[c * 10 + i]);
+        }
+        finally
+        {
+            DrCv.cvReleaseImage(ref cv);
+        }
+    }
+
+    [Fact]
+    public unsafe void FreeVersionOfAnHdrWithABlackCornerKeepsItsPixels()
+    {
+        string dir = TestImages.NewFolder(), hdr = Path.Combine(dir, "corner.hdr");
+        XBitmapData merged = Merge(TestImages.Bracket(dir, "scene", 1600, 1200, ImageFormat.Png, ".png")).XBitmap;
+        merged.Lum[0] = 0;
+        GlobalManager.getOutputManager().saveHDR(merged, hdr);
+        XImage image = Merge(new[] { hdr });
+        Assert.Equal(0, image.XBitmap.Lum[0]);
+        // The grey square in the middle and the band at the bottom, read where the free version
+        // takes every second pixel.
+        float grey = image.XBitmap.Lum[500 * 1600 + 800], band = image.XBitmap.Lum[1000 * 1600 + 800];
+        image.GetFreeVersionXImage();
+        Assert.Equal(800, image.XBitmap.Width);
+        Assert.Equal(grey, image.XBitmap.Lum[250 * 800 + 400]);
+        Assert.Equal(band, image.XBitmap.Lum[500 * 800 + 400]);
+    }
+
+    /// <summary>
+    /// A background processor that suspends itself in run until resumed.
+    /// </summary>
+    class Suspending : ProcessorBase
+    {
+        internal volatile bool ended;
+
+        internal Suspending() : base("suspending")
+        {
+            setInitStatus(true);
+        }
+
+        protected override void initThread()
+        {
+            setBackgroundThread(true);
+        }
+
+        protected override void run()
+        {
+            suspend(100000000);
+            processSuspend();
+        }
+
+        protected override void runStart() { }
+        protected override void runEnd() { ended = true; }
+        public override void addProgressChangedEventHandle(EventHandler handle) { }
+        public override void removeProgressChangedEventHandle(EventHandler handle) { }
+        public override void addProcessCompletedEventHandle(EventHandler handle) { }
+        public override void removeProcessCompletedEventHandle(EventHandler handle) { }
+        internal ThreadState State { get { return _thread.ThreadState; } }
+    }
+
+    [Fact]
+    public void ResumeWakesASuspendedBackgroundProcessor()
+    {
+        Suspending processor = new Suspending();
+        processor.start();
+        TestImages.WaitFor(() => (processor.State & ThreadState.WaitSleepJoin) != 0, 10);
+        processor.resume();
+        TestImages.WaitFor(() => processor.ended, 10);
     }
 
     /// <summary>

@@ -100,7 +100,10 @@ namespace com.imaging.appbase.model.additional
             }
             finally
             {
-                res.UnlockBits(image);
+                if (image != null)
+                {
+                    res.UnlockBits(image);
+                }
             }
         }
     }

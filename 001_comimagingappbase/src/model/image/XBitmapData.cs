@@ -250,7 +250,6 @@ namespace com.imaging.appbase.model.image
         /// <param name="allocLum">true：呼叫函式st.ComputeLuminanceMap</param>
         public XBitmapData(DrCv.IplImage iplImage, BitmapType bType, bool allocLum)
         {
-            // The stride is taken from widthStep, but the copy below does not use it.
             this.w = iplImage.width;
             this.h = iplImage.height;
             this.stride = iplImage.widthStep;
@@ -267,14 +266,24 @@ namespace com.imaging.appbase.model.image
             _isBatchMode = false;
             _diskImage = new XDiskBitmapData("HDR_Darkroom_Core_Bitmap.cache");
 
-            // Copies width*height*3 UInt16 values straight through. The source is treated as
-            // tightly packed with 16-bit samples, whatever bType says.
-            UInt16* p = (UInt16*)this.data;
-            UInt16* p1 = (UInt16*)iplImage.imageData.ToPointer();
-            int cnt = iplImage.width * iplImage.height * 3;
-            for (int i = 0; i < cnt; i++)
+            // Each sample of bType's size goes to the plane of its channel, in the source's channel
+            // order, row by row at widthStep, from interleaved or separate channels.
+            int size = (int)bType / 8;
+            byte* p1 = (byte*)iplImage.imageData.ToPointer();
+            for (int y = 0; y < h; y++)
             {
-                *p++ = *p1++;
+                for (int x = 0; x < w; x++)
+                {
+                    for (int c = 0; c < 3; c++)
+                    {
+                        byte* s = p1 + (iplImage.dataOrder == 0 ? y * stride + (x * iplImage.nChannels + c) * size : (c * h + y) * stride + x * size);
+                        byte* p = (byte*)this.data + ((c * h + y) * w + x) * size;
+                        for (int k = 0; k < size; k++)
+                        {
+                            p[k] = s[k];
+                        }
+                    }
+                }
             }
         }
 
@@ -471,10 +480,12 @@ namespace com.imaging.appbase.model.image
             }
             catch (Exception)
             {
+                // What was allocated before the failure is released.
+                byteLen = allocLength;
+                Free();
                 throw new XBitmapCreateFailedException();
             }
-            // byteLen is set only after every allocation succeeds. Free and Dispose pass it back
-            // to FreeLarge.
+            // byteLen is the colour block's size. Free and Dispose pass it back to FreeLarge.
             byteLen = allocLength;
         }
 
@@ -506,12 +517,12 @@ namespace com.imaging.appbase.model.image
 
 
         /// <summary>
-        /// Uses lunlength, which is set only when init ran with allocLum. It allocates only while
-        /// lumOut is null.
+        /// Sets lunlength to one float per pixel, as init does with allocLum. It allocates only
+        /// while lumOut is null.
         /// </summary>
         public void allocLumOut()
         {
-            ulong allocLength = lunlength;
+            ulong allocLength = lunlength = (ulong)(w * h * 4);
             if (((IntPtr)lumOut) == IntPtr.Zero)
             {
                 IntPtr ptr3 = MemoryUtil.AllocateLarge(allocLength);
@@ -545,20 +556,16 @@ namespace com.imaging.appbase.model.image
             }
             data = null;
 
-            // lumOut is released only inside this branch, that is, only when lum is still
-            // allocated.
             if (((IntPtr)lum) != IntPtr.Zero)
             {
                 IntPtr lumPtr = new IntPtr(lum);
-                IntPtr lumOutPtr = new IntPtr(lumOut);
-
                 MemoryUtil.FreeLarge(lumPtr, lunlength);
-                if (((IntPtr)lumOut) != IntPtr.Zero)
-                {
-                    MemoryUtil.FreeLarge(lumOutPtr, lunlength);
-                }
             }
-            // Both luminance pointers are cleared even when the check above was skipped.
+            if (((IntPtr)lumOut) != IntPtr.Zero)
+            {
+                IntPtr lumOutPtr = new IntPtr(lumOut);
+                MemoryUtil.FreeLarge(lumOutPtr, lunlength);
+            }
             lum = null;
             lumOut = null;
         }
@@ -571,24 +578,27 @@ namespace com.imaging.appbase.model.image
             /** set "managed" to null */
             this.param = null;
 
-            // Frees the same buffers as Free, using byteLen and lunlength as the sizes.
+            // Frees the same buffers as Free, using byteLen and lunlength as the sizes, and clears
+            // the pointers, so a second Dispose or a later Free frees nothing twice.
             if (((IntPtr)data) != IntPtr.Zero)
             {
                 IntPtr tmpImageData = new IntPtr(data);
                 MemoryUtil.FreeLarge(tmpImageData, byteLen);
             }
+            data = null;
 
             if (((IntPtr)lum) != IntPtr.Zero)
             {
                 IntPtr lumPtr = new IntPtr(lum);
-                IntPtr lumOutPtr = new IntPtr(lumOut);
-
                 MemoryUtil.FreeLarge(lumPtr, lunlength);
-                if (((IntPtr)lumOut) != IntPtr.Zero)
-                {
-                    MemoryUtil.FreeLarge(lumOutPtr, lunlength);
-                }
             }
+            if (((IntPtr)lumOut) != IntPtr.Zero)
+            {
+                IntPtr lumOutPtr = new IntPtr(lumOut);
+                MemoryUtil.FreeLarge(lumOutPtr, lunlength);
+            }
+            lum = null;
+            lumOut = null;
         }
     }
 }

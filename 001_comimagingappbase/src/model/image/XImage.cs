@@ -403,9 +403,10 @@ namespace com.imaging.appbase.model.image
             _preview.ShowImage = ImageUtil.scaleImage(_showImage, newWidth, newHeight);
             _preview._image.TonemapParameter = _image.TonemapParameter.Clone();
             // The full image is disposed, and the reduced copy becomes _image. After this, the
-            // object only holds the reduced data.
+            // object only holds the reduced data, the same size as the preview.
             _image.Dispose();
             _image = _preview._image;
+            OldShrink = 1;
             // This goes through the ShowImage setter, so the old display bitmap is disposed before
             // it is replaced.
             ShowImage = ImageUtil.scaleImage(_showImage, _image.Width, _image.Height);
@@ -415,7 +416,7 @@ namespace com.imaging.appbase.model.image
             }
             _tonemapResult = null;
             // initPreview() still finds the _preview created above, so it makes no new one. It
-            // keeps the shrink from this method and copies the parameters again.
+            // samples with the shrink of 1 set above and copies the parameters again.
             initPreview();
         }
 
@@ -510,7 +511,7 @@ namespace com.imaging.appbase.model.image
             System.IO.FileStream fs;
             if (!System.IO.File.Exists(filefullname))
             {
-                System.IO.File.Create(filefullname);
+                System.IO.File.Create(filefullname).Close();
             }
             fs = System.IO.File.OpenRead(filefullname);
             System.IO.BufferedStream bufferStream = new System.IO.BufferedStream(fs, 1024 * 1024);

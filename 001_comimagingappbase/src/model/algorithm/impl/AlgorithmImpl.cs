@@ -320,37 +320,43 @@ namespace com.imaging.appbase.model.algorithm.impl
             System.IO.FileStream fs;
             fs = new System.IO.FileStream(path, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
             System.IO.BinaryWriter BWriter = new System.IO.BinaryWriter(fs, Encoding.ASCII);
-            for (int y = 0; y < h; y++)
+            try
             {
-                for (int x = 0; x < w; x++)
+                for (int y = 0; y < h; y++)
                 {
-                    // Each channel is a table of row pointers.
-                    BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).b + y) + x));
+                    for (int x = 0; x < w; x++)
+                    {
+                        // Each channel is a table of row pointers.
+                        BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).b + y) + x));
+                    }
+                }
+                for (int y = 0; y < h; y++)
+                {
+                    for (int x = 0; x < w; x++)
+                    {
+                        BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).g + y) + x));
+                    }
+                }
+                for (int y = 0; y < h; y++)
+                {
+                    for (int x = 0; x < w; x++)
+                    {
+                        BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).r + y) + x));
+                    }
+                }
+                for (int y = 0; y < h; y++)
+                {
+                    for (int x = 0; x < w; x++)
+                    {
+                        BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).lum + y) + x));
+                    }
                 }
             }
-            for (int y = 0; y < h; y++)
+            finally
             {
-                for (int x = 0; x < w; x++)
-                {
-                    BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).g + y) + x));
-                }
+                fs.Close();
+                BWriter.Close();
             }
-            for (int y = 0; y < h; y++)
-            {
-                for (int x = 0; x < w; x++)
-                {
-                    BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).r + y) + x));
-                }
-            }
-            for (int y = 0; y < h; y++)
-            {
-                for (int x = 0; x < w; x++)
-                {
-                    BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).lum + y) + x));
-                }
-            }
-            fs.Close();
-            BWriter.Close();
         }
         #endregion
 

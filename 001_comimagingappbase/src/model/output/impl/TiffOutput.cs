@@ -34,11 +34,12 @@ namespace com.imaging.appbase.model.output.impl
         public unsafe void saveTiff16Image(Bitmap image, string path)
         {
             BitmapData d = null;
+            uint dib = 0;
             try
             {
                 int w = image.Width;
                 int h = image.Height;
-                uint dib = com.imaging.appbase.util.old.FIUtil.CreateTIFF(w, h);
+                dib = com.imaging.appbase.util.old.FIUtil.CreateTIFF(w, h);
                 d = image.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                 byte* bs = (byte*)d.Scan0;
                 int offset = d.Stride - (3 * w);
@@ -60,14 +61,14 @@ namespace com.imaging.appbase.model.output.impl
                     }
                     tbs += offset;
                 }
-                com.imaging.appbase.util.old.FIUtil.SaveTIFF(path, dib);
-                com.imaging.appbase.util.old.FIUtil.UnloadImage(dib);
-            }
-            catch (Exception e)
-            {
+                if (!com.imaging.appbase.util.old.FIUtil.SaveTIFF(path, dib))
+                {
+                    throw new Exception("FreeImage could not save " + path);
+                }
             }
             finally
             {
+                com.imaging.appbase.util.old.FIUtil.UnloadImage(dib);
                 if (d != null)
                 {
                     image.UnlockBits(d);
@@ -81,11 +82,12 @@ namespace com.imaging.appbase.model.output.impl
         /// </summary>
         public unsafe void saveTiff16(XBitmapData image, string path, int rof, int gof, int bof, int bp, int wp)
         {
+            uint dib = 0;
             try
             {
                 int w = image.Width;
                 int h = image.Height;
-                uint dib = com.imaging.appbase.util.old.FIUtil.CreateTIFF(w, h);
+                dib = com.imaging.appbase.util.old.FIUtil.CreateTIFF(w, h);
                 double gamma = image.TonemapParameter.Gamma;
                 double r;
                 float* s = image.LumOut;
@@ -161,11 +163,14 @@ namespace com.imaging.appbase.model.output.impl
                         tbsLine++;
                     }
                 }
-                com.imaging.appbase.util.old.FIUtil.SaveTIFF(path, dib);
-                com.imaging.appbase.util.old.FIUtil.UnloadImage(dib);
+                if (!com.imaging.appbase.util.old.FIUtil.SaveTIFF(path, dib))
+                {
+                    throw new Exception("FreeImage could not save " + path);
+                }
             }
-            catch (Exception e)
+            finally
             {
+                com.imaging.appbase.util.old.FIUtil.UnloadImage(dib);
             }
         }
         /// <summary>
@@ -174,11 +179,12 @@ namespace com.imaging.appbase.model.output.impl
         /// </summary>
         public unsafe void saveTiff32(XBitmapData image, string path)
         {
+            uint dib = 0;
             try
             {
                 int w = image.Width;
                 int h = image.Height;
-                uint dib = com.imaging.appbase.util.old.FIUtil.CreateHDRImage(w, h);
+                dib = com.imaging.appbase.util.old.FIUtil.CreateHDRImage(w, h);
                 float* s = (float*)image.Lum;
                 float* b = (float*)image.B;
                 float* g = (float*)image.G;
@@ -201,11 +207,14 @@ namespace com.imaging.appbase.model.output.impl
                         s++;
                     }
                 }
-                com.imaging.appbase.util.old.FIUtil.SaveTIFF(path, dib);
-                com.imaging.appbase.util.old.FIUtil.UnloadImage(dib);
+                if (!com.imaging.appbase.util.old.FIUtil.SaveTIFF(path, dib))
+                {
+                    throw new Exception("FreeImage could not save " + path);
+                }
             }
-            catch (Exception e)
+            finally
             {
+                com.imaging.appbase.util.old.FIUtil.UnloadImage(dib);
             }
         }
     }

@@ -59,7 +59,7 @@ namespace com.imaging.appbase.model.processor.impl
                 // The interrupt only wakes the processor thread when it is blocked and the caller
                 // is a different thread; interrupting itself would throw at its next wait.
                 if (completedLoadCount == files.Length
-                    && _thread.ThreadState == System.Threading.ThreadState.WaitSleepJoin
+                    && (_thread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0
                     && _thread.ManagedThreadId != System.Threading.Thread.CurrentThread.ManagedThreadId)
                 {
                     //以下部分用于RAW文件休眠处理，实际上没用了，为了安全起见仍保留

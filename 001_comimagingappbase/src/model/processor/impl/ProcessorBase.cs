@@ -158,8 +158,9 @@ namespace com.imaging.appbase.model.processor.impl
 						_isSuspend = false;
 
 						// Interrupts only a thread that is already blocked. Otherwise the pending
-						// interrupt would land on its next unrelated wait.
-						if (_thread.ThreadState == System.Threading.ThreadState.WaitSleepJoin)
+						// interrupt would land on its next unrelated wait. ThreadState is a set of
+						// flags; a background thread also carries Background.
+						if ((_thread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0)
 						{
 							_thread.Interrupt();
 						}
@@ -248,9 +249,18 @@ namespace com.imaging.appbase.model.processor.impl
 				try
 				{
 
-					if (_thread.ThreadState != System.Threading.ThreadState.WaitSleepJoin)
+					if ((_thread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) == 0)
 					{
-						System.Threading.Thread.Sleep(sleeptime);
+						// The flag is read again under the lock that resume() takes, and Wait
+						// releases it only once this thread waits, so a resume() in between is
+						// not missed.
+						lock (this)
+						{
+							if (_isSuspend)
+							{
+								System.Threading.Monitor.Wait(this, sleeptime);
+							}
+						}
 					}
 
 				}
