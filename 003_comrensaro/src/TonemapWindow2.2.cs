@@ -465,7 +465,7 @@ namespace com.rensaro
         /// </summary>
         private void toneSlider_SliderMouseUp(object sender, EventArgs e)
         {
-            // A click moves the slider without raising ValueChanged.
+            // The text box shows the value the run uses.
             slider_ValueChanged(sender, e);
             ParamManager pm = ImageHelper.getParamManager();
             Params p = pm.createParam(pm.Current());

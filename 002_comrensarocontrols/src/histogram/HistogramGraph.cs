@@ -163,6 +163,11 @@ namespace com.rensaro.controls.histogram
                             minCount = bHist[l];
                         }
                     }
+                    // A flat histogram, such as a black image's, would give a zero range.
+                    if (maxCount == minCount)
+                    {
+                        maxCount = minCount + 1;
+                    }
                     int smoothing = 15;
                     // This is an in-place running average, so each bin mixes the already-smoothed
                     // previous bin at 14/15 with its own count at 1/15. For example, previous 150
@@ -294,6 +299,10 @@ namespace com.rensaro.controls.histogram
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
+            }
+            if (disposing && this.hist != null)
+            {
+                this.hist.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -169,15 +169,17 @@ namespace com.rensaro.controls.slider
         private void MSlider_MouseDown(object sender, MouseEventArgs e)
         {
             int xp = (int)((double)(_value - _min) / (_max - _min) * (this.ClientSize.Width - barWidth));
-            // A press only takes hold when it lands on the thumb's drawn span.
-            if (e.X >= xp && e.X <= xp + barWidth && e.Y > 2 && e.Y < 2 + bar.Height)
+            int yp = this.ClientSize.Height / 2 - bar.Height / 2;
+            // A press only takes hold when it lands on the thumb's drawn span, vertically centred
+            // as OnPaint draws it.
+            if (e.X >= xp && e.X <= xp + barWidth && e.Y >= yp && e.Y < yp + bar.Height)
             {
                 if (_barPressed != null)
                     bar = _barPressed;
                 // Writing _value directly raises no ValueChanged here. Example: x = 230, width
-                // 460, barWidth 20 gives 220 / 440 * 100 = 50.
-                _value = (int)((double)(e.X - barWidth / 2) / (this.ClientSize.Width - barWidth) * (_max - _min));
-                if (_value < 0)
+                // 460, barWidth 20, range 0..100 gives 220 / 440 * 100 = 50.
+                _value = (int)((double)(e.X - barWidth / 2) / (this.ClientSize.Width - barWidth) * (_max - _min)) + _min;
+                if (_value < _min)
                     _value = _min;
                 if (_value > _max)
                     _value = _max;
@@ -205,19 +207,18 @@ namespace com.rensaro.controls.slider
         {
             if (_clickBar)
             {
-                _value = (int)((double)(e.X - barWidth / 2) / (this.ClientSize.Width - barWidth) * (_max - _min));
-                if (_value < 0)
+                _value = (int)((double)(e.X - barWidth / 2) / (this.ClientSize.Width - barWidth) * (_max - _min)) + _min;
+                if (_value < _min)
                     _value = _min;
                 if (_value > _max)
                     _value = _max;
 
-                // Rounds to the nearest multiple of MinChange, with the remainder compared to
-                // MinChange / 2 in integer division. With step 5, 52 becomes 50 and 53 becomes 55.
-                // A step of zero throws DivideByZeroException.
-                _value = _value + (_value % _mincd >= _mincd / 2 ? _mincd - (_value % _mincd) : -(_value % _mincd));
-                _value--;
+                // Rounds to the nearest multiple of MinChange, a remainder of half the step or
+                // more rounding up. With step 5, 52 becomes 50 and 53 becomes 55. A step of zero
+                // throws DivideByZeroException.
+                _value = _value + (2 * (_value % _mincd) >= _mincd ? _mincd - (_value % _mincd) : -(_value % _mincd));
                 // Rounding up can pass Max, so the value is clamped again.
-                if (_value < 0)
+                if (_value < _min)
                     _value = _min;
                 if (_value > _max)
                     _value = _max;
@@ -243,14 +244,15 @@ namespace com.rensaro.controls.slider
 
         private void MSlider_MouseClick(object sender, MouseEventArgs e)
         {
-            // A click sets the value without snapping or raising ValueChanged.
-            _value = (int)((double)(e.X - barWidth / 2) / (this.ClientSize.Width - barWidth) * (_max - _min));
-            if (_value < 0)
+            // A click sets the value as a drag does, snapped to MinChange, and through Value so
+            // it is clamped again and raises ValueChanged.
+            _value = (int)((double)(e.X - barWidth / 2) / (this.ClientSize.Width - barWidth) * (_max - _min)) + _min;
+            if (_value < _min)
                 _value = _min;
             if (_value > _max)
                 _value = _max;
 
-            this.Invalidate();
+            Value = _value + (2 * (_value % _mincd) >= _mincd ? _mincd - (_value % _mincd) : -(_value % _mincd));
         }
 
         private void MSlider_EnabledChanged(object sender, EventArgs e)
