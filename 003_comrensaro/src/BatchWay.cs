@@ -193,7 +193,10 @@ namespace com.rensaro
             {
                 for (int j = 0; j <= i; j++)
                 {
-                    if (String.Compare(imagetype[i].ImageLastName, imagetype[j].ImageLastName) > 1)
+                    // Extensions in descending order; within one extension the names keep their
+                    // ascending order, so a set's shots stay together.
+                    int order = String.Compare(imagetype[i].ImageLastName, imagetype[j].ImageLastName);
+                    if (order > 0 || order == 0 && String.Compare(imagetype[i].ImageName, imagetype[j].ImageName) < 0)
                     {
                         _imageType temp = imagetype[i];
                         imagetype[i] = imagetype[j];
@@ -927,7 +930,7 @@ namespace com.rensaro
                 #endregion
             }
 
-            btnSetLTB.Enabled = true;
+            btnSetLTB.Enabled = rbLTB.Checked;
             // The message strings are filled only here and stay empty until Load runs.
             menu = new MenunLocalization();
             menu.InitMenumString();
@@ -1124,6 +1127,7 @@ namespace com.rensaro
 
         private void BatchWay_FormClosed(object sender, FormClosedEventArgs e)
         {
+            ImageHelper.getBatchManager().getBatchProcessor().removeProgressChangedEventHandle(new EventHandler(progress_change));
         }
 
         #region 窗口关闭时触发

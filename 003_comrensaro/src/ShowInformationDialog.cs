@@ -33,7 +33,10 @@ namespace com.rensaro
             System.Windows.Forms.Button No = new System.Windows.Forms.Button();
             No.Size = this.OkButton.Size;
             No.Text = "NO";
-            No.Location = new Point(this.OkButton.Location.X + 5, this.OkButton.Location.Y);
+            No.DialogResult = DialogResult.No;
+            // Right of the Cancel button, which stays beside Yes.
+            No.Location = new Point(this.CancelButton.Right + 10, this.OkButton.Location.Y);
+            this.Controls.Add(No);
         }
         public ShowInformationDialog(string information, string cancel)
         {

@@ -276,7 +276,7 @@ namespace com.rensaro
 			DrCv.InitCvIplImagePtr(ref cvHeader, stride, srcData.Scan0);
 			// Row padding of the locked bitmap, skipped after each row as in loadImage.
 			int padding = stride - (3 * this.srcBitmap.Width);
-			DrCv.IplImage iplImage = (DrCv.IplImage)Marshal.PtrToStructure(cvImage, typeof(DrCv.IplImage));
+			DrCv.IplImage iplImage = (DrCv.IplImage)Marshal.PtrToStructure(cvHeader, typeof(DrCv.IplImage));
 			byte* dstPtr = (byte*)resultData.Scan0.ToPointer();
 			byte* srcPtr = (byte*)iplImage.imageData.ToPointer();
 			for (int y = 0; y < this.srcBitmap.Height; y++)
@@ -370,6 +370,8 @@ namespace com.rensaro
 			// smoothResult is handed to the main window below, so this dialog must no longer
 			// dispose it.
 			this.releaseSmooth = false;
+			// The canvas takes smoothResult before the original it may still show is disposed.
+			this.canvasShow.Image = this.smoothResult;
 			if (mainWin.Result != null)
 				this.mainWin.Result.Dispose();
 			if (this.srcBitmap != null)
@@ -463,8 +465,10 @@ namespace com.rensaro
 		{
 			// Cancel puts the original back as both Result and the canvas image, so the main
 			// window now holds srcBitmap.
+			if (mainWin.Result != null)
+				this.mainWin.Result.Dispose();
 			this.mainWin.Result = this.srcBitmap;
-			if (mainWin.canvas1.Image != null)
+			if (mainWin.canvas1.Image != null && mainWin.canvas1.Image != this.srcBitmap)
 				mainWin.canvas1.Image.Dispose();
 			this.mainWin.canvas1.Image = this.srcBitmap;
 			base.Close();

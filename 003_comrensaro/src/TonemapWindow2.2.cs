@@ -40,8 +40,8 @@ namespace com.rensaro
             // Only a name already in the list is removed. Anything else gets the empty message.
             if (SaveParamsComBox.Items.Contains(SaveParamsComBox.Text.Trim()))
             {
-                String RemovedItem = SaveParamsComBox.Text.ToString();
-                SaveParamsComBox.Items.Remove(SaveParamsComBox.Text.ToString());
+                String RemovedItem = SaveParamsComBox.Text.Trim();
+                SaveParamsComBox.Items.Remove(RemovedItem);
                 ImageHelper.getConfigureManager().getTmoPreferedParamConfig().DeletePreferedParam(RemovedItem);
                 // Once the last preset is gone, the prompt text comes back.
                 if (SaveParamsComBox.Items.Count == 0)

@@ -359,7 +359,6 @@ namespace com.rensaro
                     break;
                 case ImageException.ExceptionType.MEMORY_ALLOC_FAILED:
                     string Msg2 = meun.ToneMappingWindowErrorMessageMemoryAllocFailed;
-                    HDRMessageBox.HDRShowError("Memory Alloc Failed");
                     HDRMessageBox.HDRShowError(Msg2);
                     break;
 
@@ -454,8 +453,8 @@ namespace com.rensaro
                     // The preview is cloned so that the post workflow never works directly on
                     // ShowImage.
                     Bitmap bitmap = image.XPreview.ShowImage.Clone() as Bitmap;
-                    Bitmap b = bitmap;
                     ImageHelper.getWorkFlowManager().getPostWorkFlow().normalWorkFlow(p, ref bitmap, _master.Angle);
+                    Bitmap b = bitmap;
                     this.canvas1.Image = b;
                     this.canvas1.Center();
                     this.histogramGraph1.Image = b;
@@ -550,6 +549,7 @@ namespace com.rensaro
             if (p == null)
             {
                 enableAll();
+                showBusyBar(false);
                 return;
             }
             // At index 0 there is nothing earlier, so Back is disabled.
@@ -582,6 +582,7 @@ namespace com.rensaro
             if (p == null)
             {
                 enableAll();
+                showBusyBar(false);
                 return;
             }
             Modified = true;

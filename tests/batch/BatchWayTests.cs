@@ -116,6 +116,22 @@ public class BatchWayTests : IDisposable
     }
 
     [Fact]
+    public void ShotsOfTwoKindsInOneNumberingAreGroupedByKind()
+    {
+        // A PNG bracket on the odd numbers and a JPEG bracket on the even ones.
+        string mixed = TestImages.NewFolder();
+        for (int i = 0; i < 6; i++)
+            using (Bitmap b = TestImages.Exposure(160, 120, 0.25f * (1 << (2 * (i / 2)))))
+                b.Save(Path.Combine(mixed, "shot" + (i + 1) + (i % 2 == 0 ? ".png" : ".jpg")), i % 2 == 0 ? ImageFormat.Png : ImageFormat.Jpeg);
+        BatchWay w = Open();
+        Choose(w, mixed, output, true, false, "3");
+        Click(w, "btnRun");
+        TestImages.WaitFor(() => messages.Count > 0);
+        Assert.Equal(new[] { "The batch process has finished." }, messages);
+        Assert.Equal(new[] { "shot1_3_5.jpg", "shot2_4_6.jpg" }, Names(output));
+    }
+
+    [Fact]
     public void RefusedRunsShowTheirMessageAndStartNothing()
     {
         string mixed = TestImages.NewFolder();
@@ -186,6 +202,8 @@ public class BatchWayTests : IDisposable
             config.BatchToneMappingMethod, config.BatchToneMappingStrength, config.BatchToneMappingFillLight, config.BatchToneMappingR });
         BatchWay.BatchParams2.param.Intensity = BatchWay.BatchParams2.param.Light = BatchWay.BatchParams2.param.Roffset = 0;
         w = Open();
+        // Only the open window listens to the batch processor.
+        Assert.Single(Field<EventHandler>(ImageHelper.getBatchManager().getBatchProcessor(), "progressChangedHandlers").GetInvocationList());
         foreach (string c in new[] { "rbNoAlign", "rbGuess", "rbLTE" })
             Assert.True(Field<RadioButton>(w, c).Checked, c);
         Assert.Equal(new[] { 70, 30, -10 }, new[] { BatchWay.BatchParams.param.Intensity, BatchWay.BatchParams.param.Light, BatchWay.BatchParams.param.Roffset });

@@ -2,11 +2,13 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using com.imaging.appbase.manager;
 using com.rensaro;
+using com.rensaro.image.util;
 using com.imaging.appbase.model.registor;
 using com.rensaro.helper.manager;
 
@@ -41,6 +43,20 @@ public class MainWindowTests
             Assert.True(main.isNewImage);
             Rectangle dark = new Rectangle(20, 20, 200, 200), bright = new Rectangle(600, 20, 180, 200);
             Assert.True(TestImages.Mean(main.Result, dark, 1) + 100 < TestImages.Mean(main.Result, bright, 1));
+        }
+    }
+
+    [Fact]
+    public void YesNoDialogShowsNoBesideTheOtherButtons()
+    {
+        using (ShowInformationDialog dialog = HDRMessageBox.GetInformation("Go on?", true))
+        {
+            dialog.Show();
+            Button no = dialog.Controls.OfType<Button>().Single(b => b.Text == "NO");
+            Assert.True(no.Visible);
+            Assert.Equal(DialogResult.No, no.DialogResult);
+            foreach (string other in new[] { "OkButton", "CancelButton" })
+                Assert.False(no.Bounds.IntersectsWith(Field<Control>(dialog, other).Bounds), other);
         }
     }
 

@@ -57,13 +57,34 @@ public class SmoothTests
     [Fact]
     public void CancelLeavesTheResultAsItWas()
     {
+        // Cancel, then closing the dialog from its title bar.
+        foreach (bool cancel in new[] { true, false })
+            using (MainWindow main = MainWindowTests.OpenBracket(160, 120))
+            {
+                double noise;
+                Smooth smooth = SmoothAt60(main, out noise);
+                if (cancel)
+                    MainWindowTests.Field<Button>(smooth, "kryptonButton1").PerformClick();
+                else
+                    smooth.Close();
+                Assert.Equal(noise, TestImages.Variance(main.Result));
+                Assert.Equal(noise, TestImages.Variance((Bitmap)main.canvas1.Image));
+            }
+    }
+
+    [Fact]
+    public void OkOrCancelBeforeAnyPreviewLeaveTheImagesUsable()
+    {
         using (MainWindow main = MainWindowTests.OpenBracket(160, 120))
-        {
-            double noise;
-            Smooth smooth = SmoothAt60(main, out noise);
-            MainWindowTests.Field<Button>(smooth, "kryptonButton1").PerformClick();
-            Assert.Equal(noise, TestImages.Variance(main.Result));
-            Assert.Equal(noise, TestImages.Variance((Bitmap)main.canvas1.Image));
-        }
+            foreach (string button in new[] { "kryptonButton8", "kryptonButton1" })
+            {
+                main.Result = Noisy();
+                double noise = TestImages.Variance(main.Result);
+                Smooth smooth = new Smooth(main.canvas1, main);
+                smooth.Show();
+                MainWindowTests.Field<Button>(smooth, button).PerformClick();
+                Assert.Equal(noise, TestImages.Variance(main.Result));
+                Assert.Equal(noise, TestImages.Variance((Bitmap)main.canvas1.Image));
+            }
     }
 }

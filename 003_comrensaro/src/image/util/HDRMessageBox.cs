@@ -14,6 +14,7 @@ namespace com.rensaro.image.util
             // With no owner passed, ShowDialog uses the currently active window as owner, so the
             // dialog centres over whichever window is active.
             msg.ShowDialog();
+            msg.Dispose();
         }
 
         public static void HDRShowError(String error, bool yes)
@@ -21,6 +22,7 @@ namespace com.rensaro.image.util
             ShowInformationDialog msg = new ShowInformationDialog(error,yes);
             msg.StartPosition = FormStartPosition.CenterParent;
             msg.ShowDialog();
+            msg.Dispose();
         }
 
         public static void HDRShowError(String error, String cancel)
@@ -28,6 +30,7 @@ namespace com.rensaro.image.util
             ShowInformationDialog msg = new ShowInformationDialog(error,cancel);
             msg.StartPosition = FormStartPosition.CenterParent;
             msg.ShowDialog();
+            msg.Dispose();
         }
 
         /// <summary>
@@ -54,6 +57,7 @@ namespace com.rensaro.image.util
             p msg = new p(error);
             msg.StartPosition = FormStartPosition.CenterParent;
             msg.ShowDialog();
+            msg.Dispose();
         }
 
         /// <summary>
