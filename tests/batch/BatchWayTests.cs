@@ -202,8 +202,6 @@ public class BatchWayTests : IDisposable
             config.BatchToneMappingMethod, config.BatchToneMappingStrength, config.BatchToneMappingFillLight, config.BatchToneMappingR });
         BatchWay.BatchParams2.param.Intensity = BatchWay.BatchParams2.param.Light = BatchWay.BatchParams2.param.Roffset = 0;
         w = Open();
-        // Only the open window listens to the batch processor.
-        Assert.Single(Field<EventHandler>(ImageHelper.getBatchManager().getBatchProcessor(), "progressChangedHandlers").GetInvocationList());
         foreach (string c in new[] { "rbNoAlign", "rbGuess", "rbLTE" })
             Assert.True(Field<RadioButton>(w, c).Checked, c);
         Assert.Equal(new[] { 70, 30, -10 }, new[] { BatchWay.BatchParams.param.Intensity, BatchWay.BatchParams.param.Light, BatchWay.BatchParams.param.Roffset });

@@ -46,7 +46,8 @@ namespace com.rensaro.tests.controls
                 // from x 5 to Width - 6 as the value runs from Min to Max.
                 int track = slider.ClientSize.Width - 11, y = slider.ClientSize.Height / 2;
                 System.Func<double, int> at = value => 5 + (int)System.Math.Round((value - 100) / 100 * track);
-                Mouse(slider, "MouseDown", at(150), y);
+                Mouse(slider, "MouseDown", at(150.5), y);
+                Assert.Equal(150, slider.Value);
                 Mouse(slider, "MouseMove", at(152.5), y);
                 Assert.Equal(150, slider.Value);
                 Mouse(slider, "MouseMove", at(153.5), y);
