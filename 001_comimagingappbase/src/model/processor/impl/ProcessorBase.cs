@@ -231,7 +231,7 @@ namespace com.imaging.appbase.model.processor.impl
 
 		/// <summary>
 		/// run must call this at its own checkpoints, because suspension only takes effect here. A
-		/// sleep cut short by resume() raises ThreadInterruptedException, which is swallowed, so
+		/// wait cut short by resume() raises ThreadInterruptedException, which is swallowed, so
 		/// run simply continues.
 		/// </summary>
 		protected void processSuspend()
