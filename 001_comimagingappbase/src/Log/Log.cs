@@ -15,12 +15,12 @@ namespace com.imaging.appbase.Log
             _file = Path.Combine(Path.GetTempPath(), "HDR_Core.log");
         }
 
-        public string AlginLog
+        public string AlignLog
         {
             set { write("align", value); }
         }
 
-        public string TmoLogPath
+        public string TmoLog
         {
             set { write("tonemap", value); }
         }

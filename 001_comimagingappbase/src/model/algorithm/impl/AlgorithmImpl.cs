@@ -217,7 +217,7 @@ namespace com.imaging.appbase.model.algorithm.impl
                 {
                     // Native failure is logged and rethrown as AlignException; progArgs is not
                     // cleared on this path.
-                    log.AlginLog = exe.ToString();
+                    log.AlignLog = exe.ToString();
                     throw new AlignException();
                 }
 
@@ -448,7 +448,7 @@ namespace com.imaging.appbase.model.algorithm.impl
             }
             catch (System.Exception exe)
             {
-                log.TmoLogPath = exe.ToString();
+                log.TmoLog = exe.ToString();
                 System.Console.WriteLine("tmossss exception ");
                 System.Console.WriteLine(exe.Message);
                 if (bmpData != null)
