@@ -24,7 +24,7 @@ namespace com.imaging.appbase.model.args
 
             MergeBegin = 10, 
             Merging = 11, 
-            MegerEnd = 12, 
+            MergeEnd = 12, 
 
             ToneMapBegin = 20, 
             ToneMapping = 21, 

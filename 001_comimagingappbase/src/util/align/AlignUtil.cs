@@ -9,7 +9,7 @@ namespace com.imaging.appbase.util.align
     /// </summary>
     public static class AlignUtil
     {
-        public static void sortXBitmapDataNomall(XBitmapData[] images)
+        public static void sortXBitmapDataNormal(XBitmapData[] images)
         {
             sort(images);
         }

@@ -34,7 +34,7 @@ namespace com.imaging.appbase.model.algorithm.impl
             }
             else
             {
-                AlignUtil.sortXBitmapDataNomall(images);
+                AlignUtil.sortXBitmapDataNormal(images);
                 AlignUtil.recompute8Exposure(images, true, ref dynrange);
             }
 

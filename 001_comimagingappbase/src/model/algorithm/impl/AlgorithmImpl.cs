@@ -155,7 +155,7 @@ namespace com.imaging.appbase.model.algorithm.impl
             bool isRaw = false;
             if (type == XBitmapData.BitmapType.BYTE)
             {
-                AlignUtil.sortXBitmapDataNomall(images);
+                AlignUtil.sortXBitmapDataNormal(images);
                 AlignUtil.recompute8Exposure(images, param.bUseEXIF, ref dynrange);
             }
             else if (type == XBitmapData.BitmapType.USHORT)
@@ -257,7 +257,7 @@ namespace com.imaging.appbase.model.algorithm.impl
             merge8(images, ref result, dynrange, param.bAlign);
             
             if (!isBatch)
-                updateProgress(ProgressArgs.ProgressStage.MegerEnd, 100.0, images.Length);
+                updateProgress(ProgressArgs.ProgressStage.MergeEnd, 100.0, images.Length);
         }
         
         #endregion 
@@ -567,8 +567,8 @@ namespace com.imaging.appbase.model.algorithm.impl
                 case ProgressArgs.ProgressStage.Merging:
                     args = new MergeArgs { ProgStage = ProgressArgs.ProgressStage.Merging, FinishPercentForStage = percent };
                     break;
-                case ProgressArgs.ProgressStage.MegerEnd:
-                    args = new MergeArgs { ProgStage = ProgressArgs.ProgressStage.MegerEnd, FinishPercentForStage = percent };
+                case ProgressArgs.ProgressStage.MergeEnd:
+                    args = new MergeArgs { ProgStage = ProgressArgs.ProgressStage.MergeEnd, FinishPercentForStage = percent };
                     break;
                 case ProgressArgs.ProgressStage.ToneMapBegin:
                     args = new TonemapArgs { ProgStage = ProgressArgs.ProgressStage.ToneMapBegin, FinishPercentForStage = percent };

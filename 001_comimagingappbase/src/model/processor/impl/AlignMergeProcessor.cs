@@ -375,9 +375,9 @@ namespace com.imaging.appbase.model.processor.impl
                     arg4.FinishPercentForStage = percent;
                     progArgs = arg4;
                     break;
-                case ProgressArgs.ProgressStage.MegerEnd:
+                case ProgressArgs.ProgressStage.MergeEnd:
                     MergeArgs arg5 = new MergeArgs();
-                    arg5.ProgStage = ProgressArgs.ProgressStage.MegerEnd;
+                    arg5.ProgStage = ProgressArgs.ProgressStage.MergeEnd;
                     arg5.FinishPercentForStage = percent;
                     progArgs = arg5;
                     break;
