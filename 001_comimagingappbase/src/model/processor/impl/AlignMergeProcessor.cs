@@ -148,8 +148,7 @@ namespace com.imaging.appbase.model.processor.impl
                     res_data = this.res.XBitmap;
                 }
 
-                Bitmap r = this.res.TonemapResult;
-                GlobalManager.getAlgorithmManager().tonemap(res_data, r, false);
+                GlobalManager.getAlgorithmManager().tonemap(res_data, this.res.TonemapResult, false);
             }
             catch (MergeDiffSizeException me)
             {
@@ -272,8 +271,8 @@ namespace com.imaging.appbase.model.processor.impl
                     return;
                 }
 
-                int imgwid = 0;
-                int imgheig = 0;
+                int firstWidth = 0;
+                int firstHeight = 0;
                 if (isRaw)
                 {
                     for (int i = 0; i < files.Length; i++)
@@ -284,16 +283,16 @@ namespace com.imaging.appbase.model.processor.impl
                         result[i] = GlobalManager.getInputManager().loadRawImage(files[i]);
                         if (i == 0)
                         {
-                            imgwid = result[0].Width;
-                            imgheig = result[0].Height;
+                            firstWidth = result[0].Width;
+                            firstHeight = result[0].Height;
                         }
-                        else if (imgwid != result[i].Width || imgheig != result[i].Height)
+                        else if (firstWidth != result[i].Width || firstHeight != result[i].Height)
                         {
                             throw new MergeDiffSizeException();
                         }
                         // The fraction runs from 0 to 1 here while the End report uses 100. For
                         // example, with 3 files: 0.333, 0.667, 1.0, then 100.
-                        double per = (double)(((double)i + 1) / (double)files.Length);
+                        double per = ((double)i + 1) / files.Length;
                         this.updateProgress(ProgressArgs.ProgressStage.LoadingFiles, per, files.Length);
                     }
                 }
@@ -307,14 +306,14 @@ namespace com.imaging.appbase.model.processor.impl
                         result[i] = GlobalManager.getInputManager().loadStdImage(files[i]);
                         if (i == 0)
                         {
-                            imgwid = result[0].Width;
-                            imgheig = result[0].Height;
+                            firstWidth = result[0].Width;
+                            firstHeight = result[0].Height;
                         }
-                        else if (imgwid != result[i].Width || imgheig != result[i].Height)
+                        else if (firstWidth != result[i].Width || firstHeight != result[i].Height)
                         {
                             throw new MergeDiffSizeException();
                         }
-                        double per = (double)(((double)1 + i) / (double)files.Length);
+                        double per = ((double)1 + i) / files.Length;
                         this.updateProgress(ProgressArgs.ProgressStage.LoadingFiles, per, files.Length);
                     }
                 }
