@@ -76,7 +76,6 @@ namespace com.imaging.appbase.model.processor.impl
             {
                 this.checkAuth();
 
-                Bitmap t = tone.TonemapResult;
                 // Must run before tonemap so that TonemapResult is a freshly generated target.
                 initXImage();
 
