@@ -51,16 +51,16 @@ namespace com.imaging.appbase.manager.impl
             return _image;
         }
 
-        public XImage getTonemapXImage(XImage imagep)
+        public XImage getTonemapXImage(XImage image)
         {
-            XBitmapData hdrThreshold = imagep.XBitmap;
+            XBitmapData bitmap = image.XBitmap;
             // The result bitmap is created only once. Its size is fixed by the first call.
-            if (imagep.TonemapResult == null)
+            if (image.TonemapResult == null)
             {
-                imagep.TonemapResult = new System.Drawing.Bitmap(hdrThreshold.Width, hdrThreshold.Height);
+                image.TonemapResult = new System.Drawing.Bitmap(bitmap.Width, bitmap.Height);
             }
             
-            return imagep;
+            return image;
         }
 
         public void clear()
