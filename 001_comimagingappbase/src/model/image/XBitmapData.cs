@@ -115,7 +115,7 @@ namespace com.imaging.appbase.model.image
 
         IntPtr lumOutPtr;
         float* lumOut = null;
-        ulong lunlength;
+        ulong lumByteLen;
 
         //This variable is used to save xBitmapdata to disk.
         public Boolean IsDiskCache;
@@ -408,10 +408,10 @@ namespace com.imaging.appbase.model.image
                             throw new Exception();
                         }
 
-                        byte* _diskBitmapPtr = (byte*)data;
-                        b = _diskBitmapPtr;
-                        g = _diskBitmapPtr + w * h;
-                        r = _diskBitmapPtr + 2 * w * h;
+                        byte* bytePtr = (byte*)data;
+                        b = bytePtr;
+                        g = bytePtr + w * h;
+                        r = bytePtr + 2 * w * h;
                         break;
                     case BitmapType.USHORT:
                         // alloc color
@@ -456,7 +456,7 @@ namespace com.imaging.appbase.model.image
                     // One float per pixel: 100x50 gives 20000 bytes. lum and lumOut are each this
                     // size.
                     ulong lumLength = (ulong)(w * h * 4);  //4bytes =32bit;
-                    lunlength = lumLength;
+                    lumByteLen = lumLength;
 
                     IntPtr ptrLum = MemoryUtil.AllocateLarge(lumLength);
                     lum = (float*)ptrLum.ToPointer();
@@ -497,7 +497,7 @@ namespace com.imaging.appbase.model.image
         {
             if (((IntPtr)lum) != IntPtr.Zero)
             {
-                MemoryUtil.FreeLarge(lumPtr, lunlength);
+                MemoryUtil.FreeLarge(lumPtr, lumByteLen);
                 lumPtr = IntPtr.Zero;
                 lum = null;
             }
@@ -517,12 +517,12 @@ namespace com.imaging.appbase.model.image
 
 
         /// <summary>
-        /// Sets lunlength to one float per pixel, as init does with allocLum. It allocates only
+        /// Sets lumByteLen to one float per pixel, as init does with allocLum. It allocates only
         /// while lumOut is null.
         /// </summary>
         public void allocLumOut()
         {
-            ulong allocLength = lunlength = (ulong)(w * h * 4);
+            ulong allocLength = lumByteLen = (ulong)(w * h * 4);
             if (((IntPtr)lumOut) == IntPtr.Zero)
             {
                 IntPtr ptr3 = MemoryUtil.AllocateLarge(allocLength);
@@ -538,7 +538,7 @@ namespace com.imaging.appbase.model.image
         {
             if (((IntPtr)lumOut) != IntPtr.Zero)
             {
-                MemoryUtil.FreeLarge(lumOutPtr, lunlength);
+                MemoryUtil.FreeLarge(lumOutPtr, lumByteLen);
                 lumOutPtr = IntPtr.Zero;
                 lumOut = null;
             }
@@ -559,12 +559,12 @@ namespace com.imaging.appbase.model.image
             if (((IntPtr)lum) != IntPtr.Zero)
             {
                 IntPtr lumPtr = new IntPtr(lum);
-                MemoryUtil.FreeLarge(lumPtr, lunlength);
+                MemoryUtil.FreeLarge(lumPtr, lumByteLen);
             }
             if (((IntPtr)lumOut) != IntPtr.Zero)
             {
                 IntPtr lumOutPtr = new IntPtr(lumOut);
-                MemoryUtil.FreeLarge(lumOutPtr, lunlength);
+                MemoryUtil.FreeLarge(lumOutPtr, lumByteLen);
             }
             lum = null;
             lumOut = null;
@@ -578,7 +578,7 @@ namespace com.imaging.appbase.model.image
             /** set "managed" to null */
             this.param = null;
 
-            // Frees the same buffers as Free, using byteLen and lunlength as the sizes, and clears
+            // Frees the same buffers as Free, using byteLen and lumByteLen as the sizes, and clears
             // the pointers, so a second Dispose or a later Free frees nothing twice.
             if (((IntPtr)data) != IntPtr.Zero)
             {
@@ -590,12 +590,12 @@ namespace com.imaging.appbase.model.image
             if (((IntPtr)lum) != IntPtr.Zero)
             {
                 IntPtr lumPtr = new IntPtr(lum);
-                MemoryUtil.FreeLarge(lumPtr, lunlength);
+                MemoryUtil.FreeLarge(lumPtr, lumByteLen);
             }
             if (((IntPtr)lumOut) != IntPtr.Zero)
             {
                 IntPtr lumOutPtr = new IntPtr(lumOut);
-                MemoryUtil.FreeLarge(lumOutPtr, lunlength);
+                MemoryUtil.FreeLarge(lumOutPtr, lumByteLen);
             }
             lum = null;
             lumOut = null;
