@@ -126,10 +126,6 @@ namespace com.imaging.appbase.model.image
         /// </summary>
         public unsafe void initPreview()
         {
-            System.Drawing.Size size = System.Windows.Forms.SystemInformation.PrimaryMonitorSize;
-            int w = size.Width;
-            int h = System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Height;
-
             if (this._image == null) //just for safety
             {
                 return;
@@ -272,8 +268,8 @@ namespace com.imaging.appbase.model.image
             int originHeight = OrgPreImage.Height;
             // The division truncates. A 1001-pixel width with shrink 2 gives 500, and the last
             // source column is dropped.
-            int previewWidth = (int)originWidth / shrink;
-            int previewHeight = (int)(originHeight / shrink);
+            int previewWidth = originWidth / shrink;
+            int previewHeight = originHeight / shrink;
 
             _preview.XBitmap = new XBitmapData(previewWidth, previewHeight, XBitmapData.BitmapType.FLOAT, true, false, false);
             _preview.XBitmap.TonemapParameter.LumMax = _image.TonemapParameter.LumMax;
@@ -453,24 +449,24 @@ namespace com.imaging.appbase.model.image
             // computed in int, so pixel counts above about 536 million overflow.
             int pixelNum = _image.Width * _image.Height;
             //read from disk
-            float* orgR = (float*)(void*)util.memory.MemoryUtil.AllocateLarge((ulong)(pixelNum * 4));
+            float* plane = (float*)util.memory.MemoryUtil.AllocateLarge((ulong)(pixelNum * 4));
             long startPos = 0;
-            ReadDataFromDisk(_image.DiskBitmapData.CacheFileName, orgR, startPos, pixelNum);
+            ReadDataFromDisk(_image.DiskBitmapData.CacheFileName, plane, startPos, pixelNum);
 
-            GetPreviewDataInChannel((float*)_preview.XBitmap.R, w, h, orgR, _image.Width, _image.Height, OldShrink);
+            GetPreviewDataInChannel((float*)_preview.XBitmap.R, w, h, plane, _image.Width, _image.Height, OldShrink);
             startPos = startPos + pixelNum * 4;
-            ReadDataFromDisk(_image.DiskBitmapData.CacheFileName, orgR, startPos, pixelNum);
-            GetPreviewDataInChannel((float*)_preview.XBitmap.G, w, h, orgR, _image.Width, _image.Height, OldShrink);
+            ReadDataFromDisk(_image.DiskBitmapData.CacheFileName, plane, startPos, pixelNum);
+            GetPreviewDataInChannel((float*)_preview.XBitmap.G, w, h, plane, _image.Width, _image.Height, OldShrink);
 
             startPos = startPos + pixelNum * 4;
-            ReadDataFromDisk(_image.DiskBitmapData.CacheFileName, orgR, startPos, pixelNum);
-            GetPreviewDataInChannel((float*)_preview.XBitmap.B, w, h, orgR, _image.Width, _image.Height, OldShrink);
+            ReadDataFromDisk(_image.DiskBitmapData.CacheFileName, plane, startPos, pixelNum);
+            GetPreviewDataInChannel((float*)_preview.XBitmap.B, w, h, plane, _image.Width, _image.Height, OldShrink);
             
             startPos = startPos + pixelNum * 4;
-            ReadDataFromDisk(_image.DiskBitmapData.CacheFileName, orgR, startPos, pixelNum);
-            GetPreviewDataInChannel(_preview.XBitmap.Lum, w, h, orgR, _image.Width, _image.Height, OldShrink);
+            ReadDataFromDisk(_image.DiskBitmapData.CacheFileName, plane, startPos, pixelNum);
+            GetPreviewDataInChannel(_preview.XBitmap.Lum, w, h, plane, _image.Width, _image.Height, OldShrink);
 
-            util.memory.MemoryUtil.FreeLarge(orgR);
+            util.memory.MemoryUtil.FreeLarge(plane);
         }
 
         /// <summary>
@@ -517,11 +513,9 @@ namespace com.imaging.appbase.model.image
             System.IO.BufferedStream bufferStream = new System.IO.BufferedStream(fs, 1024 * 1024);
             System.IO.BinaryReader reader = new System.IO.BinaryReader(bufferStream);
             reader.BaseStream.Position = startIndex;
-            float temp = 0.0f;
             for (int i = 0; i < length; i++)
             {
-                temp = reader.ReadSingle();
-                *res = temp;
+                *res = reader.ReadSingle();
                 res++;
             }
             fs.Close();
