@@ -74,7 +74,7 @@ namespace com.imaging.appbase.model.algorithm.impl
         [DllImport("hdrmerge.dll", CharSet = CharSet.Unicode)]
         private static extern int hmMerge(IntPtr merger, IntPtr det, float dr, int linear);
         [DllImport("hdrmerge.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        private static unsafe extern int hmMergeN(IntPtr merger, float* det, out Constant.Merge_result* result, out float danymic, int linear, Progress prog);
+        private static unsafe extern int hmMergeN(IntPtr merger, float* det, out Constant.Merge_result* result, out float dynamic, int linear, Progress prog);
 
         [DllImport("hdrmerge.dll", CharSet = CharSet.Unicode)]
         private static unsafe extern void hmCalculateFactor(IntPtr merger, float* preview, float* pvlum, int pw, int ph, float *lumMax, float *lumMin, float *outPhoto, float* hfilum, float dynrange, float* lumDynMin, float* bestLumOffset);
@@ -247,8 +247,6 @@ namespace com.imaging.appbase.model.algorithm.impl
         public void merge(XBitmapData[] images, ref XImage result, AlignParam param, Boolean isBatch)
         {
             this.isBatch = isBatch;
-            int w = images[0].Width, h = images[0].Height;
-            XBitmapData.BitmapType type = images[0].Type;
             double dynrange = 0;
 
             if(!isBatch)
@@ -282,7 +280,7 @@ namespace com.imaging.appbase.model.algorithm.impl
             int height = desBits.Height;
             float* data = (float*)desBits.Data;
             float* preData = (float*)res.XPreview.XBitmap.Data;
-            float* preLum = (float*)res.XPreview.XBitmap.Lum;
+            float* preLum = res.XPreview.XBitmap.Lum;
             string imageFile = GetTempFile(res.XBitmap);
             float lumDynMin = 0;
             float bestLumOffset = 0;
@@ -313,13 +311,13 @@ namespace com.imaging.appbase.model.algorithm.impl
         /// Writes raw floats as four planes in order b, g, r, lum, each row by row; the file is not
         /// truncated, so a longer old file keeps its tail.
         /// </summary>
-        private unsafe void SaveMergeResult(int width, int height, Constant.Merge_result* Merge_result, String path)
+        private unsafe void SaveMergeResult(int width, int height, Constant.Merge_result* merged, String path)
         {
             int w = width;
             int h = height;
             System.IO.FileStream fs;
             fs = new System.IO.FileStream(path, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
-            System.IO.BinaryWriter BWriter = new System.IO.BinaryWriter(fs, Encoding.ASCII);
+            System.IO.BinaryWriter writer = new System.IO.BinaryWriter(fs, Encoding.ASCII);
             try
             {
                 for (int y = 0; y < h; y++)
@@ -327,35 +325,35 @@ namespace com.imaging.appbase.model.algorithm.impl
                     for (int x = 0; x < w; x++)
                     {
                         // Each channel is a table of row pointers.
-                        BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).b + y) + x));
+                        writer.Write(*((Single*)*((IntPtr*)(*merged).b + y) + x));
                     }
                 }
                 for (int y = 0; y < h; y++)
                 {
                     for (int x = 0; x < w; x++)
                     {
-                        BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).g + y) + x));
+                        writer.Write(*((Single*)*((IntPtr*)(*merged).g + y) + x));
                     }
                 }
                 for (int y = 0; y < h; y++)
                 {
                     for (int x = 0; x < w; x++)
                     {
-                        BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).r + y) + x));
+                        writer.Write(*((Single*)*((IntPtr*)(*merged).r + y) + x));
                     }
                 }
                 for (int y = 0; y < h; y++)
                 {
                     for (int x = 0; x < w; x++)
                     {
-                        BWriter.Write(*((Single*)*((IntPtr*)(*Merge_result).lum + y) + x));
+                        writer.Write(*((Single*)*((IntPtr*)(*merged).lum + y) + x));
                     }
                 }
             }
             finally
             {
                 fs.Close();
-                BWriter.Close();
+                writer.Close();
             }
         }
         #endregion
@@ -385,7 +383,7 @@ namespace com.imaging.appbase.model.algorithm.impl
             try
             {
                 bmpData = res_image.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
-                byte* data = (byte*)(void*)(bmpData.Scan0);
+                byte* data = (byte*)bmpData.Scan0;
                 // Row padding in bytes, for example stride 1204 with w 400 gives 4, so native code
                 // skips it after each row.
                 int offset = bmpData.Stride - 3 * w;
@@ -479,8 +477,8 @@ namespace com.imaging.appbase.model.algorithm.impl
             p.w = x.Width;
             p.h = x.Height;
             p.data = (float*)(x.Data);
-            p.lum = (float*)(x.Lum);
-            p.lumout = (float*)(x.LumOut);
+            p.lum = x.Lum;
+            p.lumout = x.LumOut;
 
             p.lumMax = x.TonemapParameter.LumMax;
             // The minimum passed on is LumDynMin, not LumMin.
