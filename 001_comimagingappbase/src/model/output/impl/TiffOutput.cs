@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using com.imaging.appbase.util;
 using com.imaging.appbase.model.image;
-using com.imaging.appbase.util;
 using com.imaging.appbase.util.old;
 
 namespace com.imaging.appbase.model.output.impl
@@ -89,7 +88,7 @@ namespace com.imaging.appbase.model.output.impl
                 int h = image.Height;
                 dib = com.imaging.appbase.util.old.FIUtil.CreateTIFF(w, h);
                 double gamma = image.TonemapParameter.Gamma;
-                double r;
+                double sample;
                 float* s = image.LumOut;
                 float* b = (float *)image.B;
                 float * g = (float *)image.G;
@@ -128,38 +127,38 @@ namespace com.imaging.appbase.model.output.impl
 
                         // The first slot gets the B plane, then G, then R, so the channel order
                         // matches saveTiff16Image.
-                        r = lum * Math.Pow(b[j], gamma) + b2off;
-                        if (r > 65535)
+                        sample = lum * Math.Pow(b[j], gamma) + b2off;
+                        if (sample > 65535)
                         {
-                            r = 65535;
+                            sample = 65535;
                         }
-                        else if (r < 0)
+                        else if (sample < 0)
                         {
-                            r = 0;
+                            sample = 0;
                         }
-                        *tbsLine = (ushort)r;
+                        *tbsLine = (ushort)sample;
                         tbsLine++;
-                        r = lum * Math.Pow(g[j], gamma) + g2off;
-                        if (r > 65535)
+                        sample = lum * Math.Pow(g[j], gamma) + g2off;
+                        if (sample > 65535)
                         {
-                            r = 65535;
+                            sample = 65535;
                         }
-                        else if (r < 0)
+                        else if (sample < 0)
                         {
-                            r = 0;
+                            sample = 0;
                         }
-                        *tbsLine = (ushort)r;
+                        *tbsLine = (ushort)sample;
                         tbsLine++;
-                        r = lum * Math.Pow(r2[j], gamma) + r2off;
-                        if (r > 65535)
+                        sample = lum * Math.Pow(r2[j], gamma) + r2off;
+                        if (sample > 65535)
                         {
-                            r = 65535;
+                            sample = 65535;
                         }
-                        else if (r < 0)
+                        else if (sample < 0)
                         {
-                            r = 0;
+                            sample = 0;
                         }
-                        *tbsLine = (ushort)r;
+                        *tbsLine = (ushort)sample;
                         tbsLine++;
                     }
                 }
@@ -185,7 +184,7 @@ namespace com.imaging.appbase.model.output.impl
                 int w = image.Width;
                 int h = image.Height;
                 dib = com.imaging.appbase.util.old.FIUtil.CreateHDRImage(w, h);
-                float* s = (float*)image.Lum;
+                float* s = image.Lum;
                 float* b = (float*)image.B;
                 float* g = (float*)image.G;
                 float* r = (float*)image.R;
@@ -195,13 +194,13 @@ namespace com.imaging.appbase.model.output.impl
                     float* tbsLine = (float*)com.imaging.appbase.util.old.FreeImage.GetScanLine(dib, (h - 1 - i));
                     for (int j = i * w; j < w + i * w; j++)
                     {
-                        *tbsLine = (float)(*b * *s);
+                        *tbsLine = *b * *s;
                         tbsLine ++;
                         b++;
-                        *tbsLine = (float)(*g * *s);
+                        *tbsLine = *g * *s;
                         tbsLine++;
                         g++;
-                        *tbsLine = (float)(*r * *s);
+                        *tbsLine = *r * *s;
                         tbsLine++;
                         r++;
                         s++;
