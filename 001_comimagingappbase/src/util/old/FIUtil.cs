@@ -71,8 +71,7 @@ namespace com.imaging.appbase.util.old
         {
             FreeImage.Initialise(true);
 
-            uint dib = FreeImage.AllocateT(FREE_IMAGE_TYPE.FIT_RGBF, w, h, 32, 0, 0, 0);
-            return dib;
+            return FreeImage.AllocateT(FREE_IMAGE_TYPE.FIT_RGBF, w, h, 32, 0, 0, 0);
         }
 
         /// <summary>
@@ -97,8 +96,7 @@ namespace com.imaging.appbase.util.old
         /// </summary>
         internal static uint CreateTIFF(int w, int h)
         {
-            uint dib = FreeImage.AllocateT(FREE_IMAGE_TYPE.FIT_RGB16, w, h, 48, 0, 0, 0);
-            return dib;
+            return FreeImage.AllocateT(FREE_IMAGE_TYPE.FIT_RGB16, w, h, 48, 0, 0, 0);
         }
 
         internal static bool SaveTIFF(string FileName, uint dib)
