@@ -155,15 +155,15 @@ namespace com.rensaro.controls.slider
         protected override void OnPaint(PaintEventArgs e)
         {
             int xp = 0;
-            int conty = this.ClientSize.Height / 2;
+            int centerY = this.ClientSize.Height / 2;
             Graphics g = e.Graphics;
             // The track runs from barWidth/2 to Width - barWidth/2, so the thumb's centre can
             // reach both ends.
-            g.DrawImage(slider, xp + barWidth / 2, conty, this.ClientSize.Width - barWidth, 4);
+            g.DrawImage(slider, xp + barWidth / 2, centerY, this.ClientSize.Width - barWidth, 4);
             // Width 460, barWidth 20, range 0..100, value 50: 0.5 * 440 + 10 = 230 is the thumb's
             // centre.
             xp = (int)((double)(_value - _min) / (_max - _min) * (this.ClientSize.Width - barWidth)) + bar.Width / 2;
-            g.DrawImage(bar, xp - bar.Width / 2, conty - bar.Height / 2, bar.Width, bar.Height);
+            g.DrawImage(bar, xp - bar.Width / 2, centerY - bar.Height / 2, bar.Width, bar.Height);
         }
 
         private void MSlider_MouseDown(object sender, MouseEventArgs e)
@@ -189,17 +189,17 @@ namespace com.rensaro.controls.slider
             }
         }
 
-        int _mincd = 1;
+        int _minChange = 1;
 
         public int MinChange
         {
             get
             {
-                return _mincd;
+                return _minChange;
             }
             set
             {
-                _mincd = value;
+                _minChange = value;
             }
         }
 
@@ -216,7 +216,7 @@ namespace com.rensaro.controls.slider
                 // Rounds to the nearest multiple of MinChange, a remainder of half the step or
                 // more rounding up. With step 5, 52 becomes 50 and 53 becomes 55. A step of zero
                 // throws DivideByZeroException.
-                _value = _value + (2 * (_value % _mincd) >= _mincd ? _mincd - (_value % _mincd) : -(_value % _mincd));
+                _value = _value + (2 * (_value % _minChange) >= _minChange ? _minChange - (_value % _minChange) : -(_value % _minChange));
                 // Rounding up can pass Max, so the value is clamped again.
                 if (_value < _min)
                     _value = _min;
@@ -252,7 +252,7 @@ namespace com.rensaro.controls.slider
             if (_value > _max)
                 _value = _max;
 
-            Value = _value + (2 * (_value % _mincd) >= _mincd ? _mincd - (_value % _mincd) : -(_value % _mincd));
+            Value = _value + (2 * (_value % _minChange) >= _minChange ? _minChange - (_value % _minChange) : -(_value % _minChange));
         }
 
         private void MSlider_EnabledChanged(object sender, EventArgs e)
@@ -271,17 +271,17 @@ namespace com.rensaro.controls.slider
             this.Invalidate();
         }
 
-        bool _keyd = true;
+        bool _keyDisable = true;
 
         public bool KeyDisable
         {
             get
             {
-                return _keyd;
+                return _keyDisable;
             }
             set
             {
-                _keyd = value;
+                _keyDisable = value;
             }
         }
 
@@ -291,19 +291,19 @@ namespace com.rensaro.controls.slider
         /// </summary>
         protected override void OnKeyUp(KeyEventArgs e)
         {
-            if (_keyd)
+            if (_keyDisable)
                 base.OnKeyUp(e);
             else
             {
                 if (e.KeyCode == Keys.Left)
                 {
-                    Value -= _mincd;
+                    Value -= _minChange;
                     e.Handled = true;
                     return;
                 }
                 else if (e.KeyCode == Keys.Right)
                 {
-                    Value += _mincd;
+                    Value += _minChange;
                     e.Handled = true;
                     return;
                 }
