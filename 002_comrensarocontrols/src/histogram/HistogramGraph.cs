@@ -76,7 +76,7 @@ namespace com.rensaro.controls.histogram
             }
         }
 
-        public unsafe Bitmap GetHistogramBitmap(Bitmap image, GetkindHgr GetRgbPrames)
+        public unsafe Bitmap GetHistogramBitmap(Bitmap image, GetkindHgr kind)
         {
             int[] rHist = new int[256];
             int[] gHist = new int[256];
@@ -182,7 +182,7 @@ namespace com.rensaro.controls.histogram
                     for (int i = 2; i < rHist.Length - 2; i++)
                     {
                         int barHeight = 0;
-                        switch (GetRgbPrames)
+                        switch (kind)
                         {
                             case GetkindHgr.GetRgb:
                                 pen.Color = this.bc;
