@@ -83,7 +83,7 @@ namespace com.rensaro.controls.histogram
             int[] bHist = new int[256];
             int histWidth = 256;
             int histHeight = this.Height;
-            int moveHeight = histHeight - 5;
+            int maxBarHeight = histHeight - 5;
             // Always 256 pixels wide, one column per level, whatever the control's width. The
             // height is read from the control at build time.
             Bitmap result = new Bitmap(histWidth, histHeight);
@@ -186,39 +186,39 @@ namespace com.rensaro.controls.histogram
                         {
                             case GetkindHgr.GetRgb:
                                 pen.Color = this.bc;
-                                // Maps minCount..maxCount onto 0..moveHeight. For example, with
-                                // Height 89, moveHeight is 84, and a count halfway between min and
+                                // Maps minCount..maxCount onto 0..maxBarHeight. For example, with
+                                // Height 89, maxBarHeight is 84, and a count halfway between min and
                                 // max draws a 42-pixel line up from the bottom.
-                                barHeight = (int)((double)(bHist[i] - minCount) / (double)(maxCount - minCount) * (double)moveHeight);
+                                barHeight = (int)((double)(bHist[i] - minCount) / (double)(maxCount - minCount) * (double)maxBarHeight);
                                 graphics.DrawLine(pen, i, histHeight, i, histHeight - barHeight);
                                 // The smoothed value is stored, so the mouse readout shows
                                 // smoothed counts. In single-channel modes the other arrays keep
                                 // whatever they held before.
                                 this.BCount[i] = bHist[i];
                                 pen.Color = this.gc;
-                                barHeight = (int)((double)(gHist[i] - minCount) / (double)(maxCount - minCount) * (double)moveHeight);
+                                barHeight = (int)((double)(gHist[i] - minCount) / (double)(maxCount - minCount) * (double)maxBarHeight);
                                 graphics.DrawLine(pen, i, histHeight, i, histHeight - barHeight);
                                 this.GCount[i] = gHist[i];
                                 pen.Color = this.rc;
-                                barHeight = (int)((double)(rHist[i] - minCount) / (double)(maxCount - minCount) * (double)moveHeight);
+                                barHeight = (int)((double)(rHist[i] - minCount) / (double)(maxCount - minCount) * (double)maxBarHeight);
                                 graphics.DrawLine(pen, i, histHeight, i, histHeight - barHeight);
                                 this.RCount[i] = rHist[i];
                                 break;
                             case GetkindHgr.GetR:
                                 pen.Color = this.rc;
-                                barHeight = (int)((double)(rHist[i] - minCount) / (double)(maxCount - minCount) * (double)moveHeight);
+                                barHeight = (int)((double)(rHist[i] - minCount) / (double)(maxCount - minCount) * (double)maxBarHeight);
                                 graphics.DrawLine(pen, i, histHeight, i, histHeight - barHeight);
                                 this.RCount[i] = rHist[i];
                                 break;
                             case GetkindHgr.GetG:
                                 pen.Color = this.gc;
-                                barHeight = (int)((double)(gHist[i] - minCount) / (double)(maxCount - minCount) * (double)moveHeight);
+                                barHeight = (int)((double)(gHist[i] - minCount) / (double)(maxCount - minCount) * (double)maxBarHeight);
                                 graphics.DrawLine(pen, i, histHeight, i, histHeight - barHeight);
                                 this.GCount[i] = gHist[i];
                                 break;
                             case GetkindHgr.GetB:
                                 pen.Color = this.bc;
-                                barHeight = (int)((double)(bHist[i] - minCount) / (double)(maxCount - minCount) * (double)moveHeight);
+                                barHeight = (int)((double)(bHist[i] - minCount) / (double)(maxCount - minCount) * (double)maxBarHeight);
                                 graphics.DrawLine(pen, i, histHeight, i, histHeight - barHeight);
                                 this.BCount[i] = bHist[i];
                                 break;
