@@ -104,7 +104,7 @@ namespace com.rensaro.controls.histogram
                     // Locking as 24bpp RGB gives three bytes per pixel whatever the source format,
                     // stored in blue, green, red order, which the reads below rely on.
                     bitmapData = image.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
-                    byte* ptr = (byte*)(void*)bitmapData.Scan0;
+                    byte* ptr = (byte*)bitmapData.Scan0;
                     // Each row is padded so the stride is a multiple of four bytes. For example,
                     // width 5 gives 15 data bytes, stride 16 and an offset of 1 to skip per row.
                     int nOffset = bitmapData.Stride - width * 3;
@@ -189,36 +189,36 @@ namespace com.rensaro.controls.histogram
                                 // Maps minCount..maxCount onto 0..maxBarHeight. For example, with
                                 // Height 89, maxBarHeight is 84, and a count halfway between min and
                                 // max draws a 42-pixel line up from the bottom.
-                                barHeight = (int)((double)(bHist[i] - minCount) / (double)(maxCount - minCount) * (double)maxBarHeight);
+                                barHeight = (int)((double)(bHist[i] - minCount) / (maxCount - minCount) * maxBarHeight);
                                 graphics.DrawLine(pen, i, histHeight, i, histHeight - barHeight);
                                 // The smoothed value is stored, so the mouse readout shows
                                 // smoothed counts. In single-channel modes the other arrays keep
                                 // whatever they held before.
                                 this.BCount[i] = bHist[i];
                                 pen.Color = this.gc;
-                                barHeight = (int)((double)(gHist[i] - minCount) / (double)(maxCount - minCount) * (double)maxBarHeight);
+                                barHeight = (int)((double)(gHist[i] - minCount) / (maxCount - minCount) * maxBarHeight);
                                 graphics.DrawLine(pen, i, histHeight, i, histHeight - barHeight);
                                 this.GCount[i] = gHist[i];
                                 pen.Color = this.rc;
-                                barHeight = (int)((double)(rHist[i] - minCount) / (double)(maxCount - minCount) * (double)maxBarHeight);
+                                barHeight = (int)((double)(rHist[i] - minCount) / (maxCount - minCount) * maxBarHeight);
                                 graphics.DrawLine(pen, i, histHeight, i, histHeight - barHeight);
                                 this.RCount[i] = rHist[i];
                                 break;
                             case GetkindHgr.GetR:
                                 pen.Color = this.rc;
-                                barHeight = (int)((double)(rHist[i] - minCount) / (double)(maxCount - minCount) * (double)maxBarHeight);
+                                barHeight = (int)((double)(rHist[i] - minCount) / (maxCount - minCount) * maxBarHeight);
                                 graphics.DrawLine(pen, i, histHeight, i, histHeight - barHeight);
                                 this.RCount[i] = rHist[i];
                                 break;
                             case GetkindHgr.GetG:
                                 pen.Color = this.gc;
-                                barHeight = (int)((double)(gHist[i] - minCount) / (double)(maxCount - minCount) * (double)maxBarHeight);
+                                barHeight = (int)((double)(gHist[i] - minCount) / (maxCount - minCount) * maxBarHeight);
                                 graphics.DrawLine(pen, i, histHeight, i, histHeight - barHeight);
                                 this.GCount[i] = gHist[i];
                                 break;
                             case GetkindHgr.GetB:
                                 pen.Color = this.bc;
-                                barHeight = (int)((double)(bHist[i] - minCount) / (double)(maxCount - minCount) * (double)maxBarHeight);
+                                barHeight = (int)((double)(bHist[i] - minCount) / (maxCount - minCount) * maxBarHeight);
                                 graphics.DrawLine(pen, i, histHeight, i, histHeight - barHeight);
                                 this.BCount[i] = bHist[i];
                                 break;
