@@ -38,7 +38,7 @@ namespace com.rensaro.controls.histogram
         /// <summary>
         /// Level last under the mouse, always within 0..255.
         /// </summary>
-        public int PintX;
+        public int PointX;
 
         public HistogramGraph()
         {
@@ -263,34 +263,34 @@ namespace com.rensaro.controls.histogram
             Point point = this.PointToClient(Control.MousePosition);
             // The readout level is the client X plus one, clamped to 0..255 so it always indexes
             // the 256-entry arrays.
-            this.PintX = point.X + 1;
-            if (this.PintX > 255)
+            this.PointX = point.X + 1;
+            if (this.PointX > 255)
             {
-                this.PintX = 255;
+                this.PointX = 255;
             }
-            if (this.PintX < 0)
+            if (this.PointX < 0)
             {
-                this.PintX = 0;
+                this.PointX = 0;
             }
             // In RGB mode only the red count is recorded, and the label is left unchanged.
             if (this.type == GetkindHgr.GetRgb)
             {
-                this.CountR = this.RCount[this.PintX];
+                this.CountR = this.RCount[this.PointX];
             }
             else if (this.type == GetkindHgr.GetR)
             {
-                this.CountR = this.RCount[this.PintX];
-                this.kryptonLabel1.Text = "Level : " + this.PintX.ToString() + "     Count : " + this.RCount[this.PintX].ToString();
+                this.CountR = this.RCount[this.PointX];
+                this.kryptonLabel1.Text = "Level : " + this.PointX.ToString() + "     Count : " + this.RCount[this.PointX].ToString();
             }
             else if (this.type == GetkindHgr.GetG)
             {
-                this.CountG = this.GCount[this.PintX];
-                this.kryptonLabel1.Text = "Level : " + this.PintX.ToString() + "     Count : " + this.GCount[this.PintX].ToString();
+                this.CountG = this.GCount[this.PointX];
+                this.kryptonLabel1.Text = "Level : " + this.PointX.ToString() + "     Count : " + this.GCount[this.PointX].ToString();
             }
             else if (this.type == GetkindHgr.GetB)
             {
-                this.CountB = this.BCount[this.PintX];
-                this.kryptonLabel1.Text = "Level : " + this.PintX.ToString() + "     Count : " + this.BCount[this.PintX].ToString();
+                this.CountB = this.BCount[this.PointX];
+                this.kryptonLabel1.Text = "Level : " + this.PointX.ToString() + "     Count : " + this.BCount[this.PointX].ToString();
             }
         }
 
