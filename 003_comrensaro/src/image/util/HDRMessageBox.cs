@@ -54,18 +54,18 @@ namespace com.rensaro.image.util
 
         public static void HDRShowError2(String error)
         {
-            p msg = new p(error);
+            YesNoCancelDialog msg = new YesNoCancelDialog(error);
             msg.StartPosition = FormStartPosition.CenterParent;
             msg.ShowDialog();
             msg.Dispose();
         }
 
         /// <summary>
-        /// Same as GetInformation but builds a p; the caller still decides when to show it.
+        /// Same as GetInformation but builds a YesNoCancelDialog; the caller still decides when to show it.
         /// </summary>
-        public static p GetInformation2(String error)
+        public static YesNoCancelDialog GetInformation2(String error)
         {
-            p msg = new p(error);
+            YesNoCancelDialog msg = new YesNoCancelDialog(error);
             msg.StartPosition = FormStartPosition.CenterParent;
             return msg;
         }

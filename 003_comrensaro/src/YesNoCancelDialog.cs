@@ -5,7 +5,7 @@ namespace com.rensaro {
     using System.ComponentModel;
     using System.Windows.Forms;
 
-    public class p : KryptonForm {
+    public class YesNoCancelDialog : KryptonForm {
         private IContainer components;
         private KryptonManager kryptonManager;
         private KryptonPanel kryptonPanel;
@@ -24,7 +24,7 @@ namespace com.rensaro {
 
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager manager = new System.ComponentModel.ComponentResourceManager(typeof(p));
+            System.ComponentModel.ComponentResourceManager manager = new System.ComponentModel.ComponentResourceManager(typeof(YesNoCancelDialog));
             this.kryptonManager = new ComponentFactory.Krypton.Toolkit.KryptonManager(this.components);
             this.kryptonPanel = new ComponentFactory.Krypton.Toolkit.KryptonPanel();
             this.CancelButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
@@ -143,7 +143,7 @@ namespace com.rensaro {
             base.GroupBackStyle = ComponentFactory.Krypton.Toolkit.PaletteBackStyle.ControlAlternate;
             base.MaximizeBox = false;
             base.MinimizeBox = false;
-            base.Name = "p";
+            base.Name = "YesNoCancelDialog";
             this.Load += new System.EventHandler(this.ShowInfor2_Load);
             ((System.ComponentModel.ISupportInitialize)this.kryptonPanel).EndInit();
             this.kryptonPanel.ResumeLayout(false);
@@ -151,11 +151,11 @@ namespace com.rensaro {
             base.ResumeLayout(false);
         }
 
-        public p() {
+        public YesNoCancelDialog() {
             this.InitializeComponent();
         }
 
-        public p(string information) {
+        public YesNoCancelDialog(string information) {
             this.InitializeComponent();
             this.kryptonLabel1.Text = information;
             base.StartPosition = FormStartPosition.CenterScreen;
