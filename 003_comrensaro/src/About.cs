@@ -86,8 +86,7 @@ namespace com.rensaro
         private void About_Load(object sender, EventArgs e)
         {
             // Replaces the designer's placeholder version text.
-            string currentVersion = ImageHelper.getConfigureManager().getHDRConfig().CurrentVersion;
-            this.LabelVersion.Text = currentVersion;
+            this.LabelVersion.Text = ImageHelper.getConfigureManager().getHDRConfig().CurrentVersion;
             MenunLocalization localization = new MenunLocalization();
             localization.InitMenumString();
             // Exact, case-sensitive match on the trimmed language code read when the form was
