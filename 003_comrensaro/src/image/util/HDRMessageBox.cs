@@ -52,7 +52,7 @@ namespace com.rensaro.image.util
         }
 
 
-        public static void HDRShowError2(String error)
+        public static void HDRShowYesNoCancel(String error)
         {
             YesNoCancelDialog msg = new YesNoCancelDialog(error);
             msg.StartPosition = FormStartPosition.CenterParent;
@@ -63,7 +63,7 @@ namespace com.rensaro.image.util
         /// <summary>
         /// Same as GetInformation but builds a YesNoCancelDialog; the caller still decides when to show it.
         /// </summary>
-        public static YesNoCancelDialog GetInformation2(String error)
+        public static YesNoCancelDialog GetYesNoCancel(String error)
         {
             YesNoCancelDialog msg = new YesNoCancelDialog(error);
             msg.StartPosition = FormStartPosition.CenterParent;
