@@ -11,7 +11,7 @@ namespace com.rensaro.helper.manager
     public class ParamManager
     {
         private readonly List<Params>[] histories = new List<Params>[3];
-        private readonly int[] now = new int[3];
+        private readonly int[] positions = new int[3];
         private TonemapParam.Methods method = TonemapParam.Methods.TREEMAP_GLOBAL;
 
         public ParamManager()
@@ -20,18 +20,18 @@ namespace com.rensaro.helper.manager
                 histories[i] = new List<Params> { new Params { Method = (TonemapParam.Methods)i } };
         }
 
-        public int ClassicNowIndex { get { return now[(int)TonemapParam.Methods.PHOTOGRAPHIC]; } }
-        public int GlobalNowIndex { get { return now[(int)TonemapParam.Methods.TREEMAP_GLOBAL]; } }
-        public int Tmo3NowIndex { get { return now[(int)TonemapParam.Methods.DRAGO]; } }
+        public int ClassicNowIndex { get { return positions[(int)TonemapParam.Methods.PHOTOGRAPHIC]; } }
+        public int GlobalNowIndex { get { return positions[(int)TonemapParam.Methods.TREEMAP_GLOBAL]; } }
+        public int Tmo3NowIndex { get { return positions[(int)TonemapParam.Methods.DRAGO]; } }
 
         public Params Current()
         {
-            return histories[(int)method][now[(int)method]];
+            return histories[(int)method][positions[(int)method]];
         }
 
         public int CurrentIndex()
         {
-            return now[(int)method];
+            return positions[(int)method];
         }
 
         public int Count()
@@ -54,10 +54,10 @@ namespace com.rensaro.helper.manager
         {
             method = p.Method;
             List<Params> history = histories[(int)method];
-            int i = now[(int)method] + 1;
+            int i = positions[(int)method] + 1;
             history.RemoveRange(i, history.Count - i);
             history.Add(p);
-            now[(int)method] = history.Count - 1;
+            positions[(int)method] = history.Count - 1;
         }
 
         /// <summary>
@@ -74,9 +74,9 @@ namespace com.rensaro.helper.manager
         public Params previousParam(TonemapParam.Methods m)
         {
             method = m;
-            if (now[(int)m] == 0)
+            if (positions[(int)m] == 0)
                 return null;
-            now[(int)m]--;
+            positions[(int)m]--;
             return Current();
         }
 
@@ -86,9 +86,9 @@ namespace com.rensaro.helper.manager
         public Params nextParam(TonemapParam.Methods m)
         {
             method = m;
-            if (now[(int)m] >= histories[(int)m].Count - 1)
+            if (positions[(int)m] >= histories[(int)m].Count - 1)
                 return null;
-            now[(int)m]++;
+            positions[(int)m]++;
             return Current();
         }
     }
