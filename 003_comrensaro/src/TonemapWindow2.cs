@@ -240,7 +240,7 @@ namespace com.rensaro
             toolTip1.ReshowDelay = 500;
             toolTip1.ShowAlways = true;
 
-            ((System.Windows.Forms.Control)(this)).Text = meun.ToneMappingWindowTittle;
+            this.Text = meun.ToneMappingWindowTittle;
 
             toolTip1.SetToolTip(kryptonButton1, meun.ToneMappingWindowLeftButtonBack);
             toolTip1.SetToolTip(kryptonButton2, meun.ToneMappingWindowLeftButtonForward);
@@ -248,45 +248,45 @@ namespace com.rensaro
             toolTip1.SetToolTip(kryptonButton4, meun.ToneMappingWindowLeftButtonRotateAntiClockwise);
 
             //Histogram Panel String
-            ((System.Windows.Forms.Control)(kryptonPage1)).Text = meun.ToneMappingWindowHistogramRGBTab;
-            ((System.Windows.Forms.Control)(kryptonPage3)).Text = meun.ToneMappingWindowHistogramRedTab;
-            ((System.Windows.Forms.Control)(kryptonPage4)).Text = meun.ToneMappingWindowHistogramGreenTab;
-            ((System.Windows.Forms.Control)(kryptonPage5)).Text = meun.ToneMappingWindowHistogramBlueTab;
+            kryptonPage1.Text = meun.ToneMappingWindowHistogramRGBTab;
+            kryptonPage3.Text = meun.ToneMappingWindowHistogramRedTab;
+            kryptonPage4.Text = meun.ToneMappingWindowHistogramGreenTab;
+            kryptonPage5.Text = meun.ToneMappingWindowHistogramBlueTab;
 
             //Setting Panel String
-            ((ComponentFactory.Krypton.Toolkit.HeaderValuesBase)(kryptonHeaderGroup5.ValuesPrimary)).Heading = meun.ToneMappingWindowParamSettingTittle;
-            ((System.Windows.Forms.Control)(SaveParams)).Text = meun.ToneMappingWindowParamSettingSave;
-            ((System.Windows.Forms.Control)(RemoveParams)).Text = meun.ToneMappingWindowParamSettingRemove;
-            ((System.Windows.Forms.Control)(removeall)).Text = meun.ToneMappingWindowParamSettingRemoveAll;
+            kryptonHeaderGroup5.ValuesPrimary.Heading = meun.ToneMappingWindowParamSettingTittle;
+            SaveParams.Text = meun.ToneMappingWindowParamSettingSave;
+            RemoveParams.Text = meun.ToneMappingWindowParamSettingRemove;
+            removeall.Text = meun.ToneMappingWindowParamSettingRemoveAll;
 
             //Tonemap Option Panel String
-            ((ComponentFactory.Krypton.Toolkit.HeaderValuesBase)(kryptonHeaderGroup1.ValuesPrimary)).Heading = meun.ToneMappingWindowTonemapOptionTittle;
-            ((System.Windows.Forms.Control)(kryptonRadioButton3)).Text = meun.ToneMappingWindowTonemapOptionLTB;
-            ((System.Windows.Forms.Control)(kryptonRadioButton2)).Text = meun.ToneMappingWindowTonemapOptionLTE;
-            ((System.Windows.Forms.Control)(kryptonRadioButton1)).Text = meun.ToneMappingWindowTonemapOptionFTC;
+            kryptonHeaderGroup1.ValuesPrimary.Heading = meun.ToneMappingWindowTonemapOptionTittle;
+            kryptonRadioButton3.Text = meun.ToneMappingWindowTonemapOptionLTB;
+            kryptonRadioButton2.Text = meun.ToneMappingWindowTonemapOptionLTE;
+            kryptonRadioButton1.Text = meun.ToneMappingWindowTonemapOptionFTC;
 
             //Tonemapp Param Panel String
-            ((ComponentFactory.Krypton.Toolkit.HeaderValuesBase)(kryptonHeaderGroup2.ValuesPrimary)).Heading = meun.ToneMappingWindowTonemappParamTittle;
+            kryptonHeaderGroup2.ValuesPrimary.Heading = meun.ToneMappingWindowTonemappParamTittle;
 
             //Post Process Panel String
-            ((ComponentFactory.Krypton.Toolkit.HeaderValuesBase)(kryptonHeaderGroup4.ValuesPrimary)).Heading = meun.ToneMappingWindowPostProcessTittle;
-            ((System.Windows.Forms.Control)(kryptonLabel7)).Text = meun.ToneMappingWindowPostProcessR;
-            ((System.Windows.Forms.Control)(kryptonLabel6)).Text = meun.ToneMappingWindowPostProcessG;
-            ((System.Windows.Forms.Control)(kryptonLabel5)).Text = meun.ToneMappingWindowPostProcessB;
-            ((System.Windows.Forms.Control)(kryptonLabel8)).Text = meun.ToneMappingWindowPostProcessBlackPoint;
-            ((System.Windows.Forms.Control)(kryptonLabel11)).Text = meun.ToneMappingWindowPostProcessWhitePoint;
-            ((System.Windows.Forms.Control)(kryptonPage6)).Text = meun.ToneMappingWindowPostProcessColorBalance;
-            ((System.Windows.Forms.Control)(kryptonPage7)).Text = meun.ToneMappingWindowPostProcessPointClipping;
+            kryptonHeaderGroup4.ValuesPrimary.Heading = meun.ToneMappingWindowPostProcessTittle;
+            kryptonLabel7.Text = meun.ToneMappingWindowPostProcessR;
+            kryptonLabel6.Text = meun.ToneMappingWindowPostProcessG;
+            kryptonLabel5.Text = meun.ToneMappingWindowPostProcessB;
+            kryptonLabel8.Text = meun.ToneMappingWindowPostProcessBlackPoint;
+            kryptonLabel11.Text = meun.ToneMappingWindowPostProcessWhitePoint;
+            kryptonPage6.Text = meun.ToneMappingWindowPostProcessColorBalance;
+            kryptonPage7.Text = meun.ToneMappingWindowPostProcessPointClipping;
 
             //OK Cancel Reset BTN
-            ((System.Windows.Forms.Control)(kryptonButton8)).Text = meun.ToneMappingWindowTonemapButtonOK;
-            ((System.Windows.Forms.Control)(kryptonButton7)).Text = meun.ToneMappingWindowTonemapButtonReset;
-            ((System.Windows.Forms.Control)(kryptonButton6)).Text = meun.ToneMappingWindowTonemapButtonCancel;
+            kryptonButton8.Text = meun.ToneMappingWindowTonemapButtonOK;
+            kryptonButton7.Text = meun.ToneMappingWindowTonemapButtonReset;
+            kryptonButton6.Text = meun.ToneMappingWindowTonemapButtonCancel;
 
             //Bottom Slider Size
-            ((System.Windows.Forms.Control)(LargeRadioButton)).Text = meun.ToneMappingWindowBottomPanelLargeSize;
-            ((System.Windows.Forms.Control)(MediumRadioButton)).Text = meun.ToneMappingWindowBottomPanelMediumSize;
-            ((System.Windows.Forms.Control)(SmallRadioButton)).Text = meun.ToneMappingWindowBottomPanelSmallSize;
+            LargeRadioButton.Text = meun.ToneMappingWindowBottomPanelLargeSize;
+            MediumRadioButton.Text = meun.ToneMappingWindowBottomPanelMediumSize;
+            SmallRadioButton.Text = meun.ToneMappingWindowBottomPanelSmallSize;
 
             validNumber = meun.ToneMappingWindowErrorMessageInvalidInputNumber;
 
