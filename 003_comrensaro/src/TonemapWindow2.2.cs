@@ -46,13 +46,13 @@ namespace com.rensaro
                 // Once the last preset is gone, the prompt text comes back.
                 if (SaveParamsComBox.Items.Count == 0)
                 {
-                    SaveParamsComBox.Text = meun.EnterNameHere;
+                    SaveParamsComBox.Text = menu.EnterNameHere;
                 }
-                HDRMessageBox.HDRShowError(meun.TheParamIsRemoved, ""); 
+                HDRMessageBox.HDRShowError(menu.TheParamIsRemoved, ""); 
             }
             else
             {
-                HDRMessageBox.HDRShowError(meun.LogIsEmpty, ""); 
+                HDRMessageBox.HDRShowError(menu.LogIsEmpty, ""); 
             }
         }
 
@@ -64,12 +64,12 @@ namespace com.rensaro
             if (SaveParamsComBox.Items.Count != 0)
             {
                 SaveParamsComBox.Items.Clear();
-                SaveParamsComBox.Text = meun.EnterNameHere;
-                HDRMessageBox.HDRShowError(meun.HasRemovedAllTheParams, "");  
+                SaveParamsComBox.Text = menu.EnterNameHere;
+                HDRMessageBox.HDRShowError(menu.HasRemovedAllTheParams, "");  
             }
             else
             {
-                HDRMessageBox.HDRShowError(meun.LogIsEmpty, ""); 
+                HDRMessageBox.HDRShowError(menu.LogIsEmpty, ""); 
             }
         }
 
@@ -391,9 +391,9 @@ namespace com.rensaro
         private void SaveParams_Click(object sender, EventArgs e)
         {
             string name = SaveParamsComBox.Text.Trim();
-            if (name.Length == 0 || name == meun.EnterNameHere)
+            if (name.Length == 0 || name == menu.EnterNameHere)
             {
-                HDRMessageBox.HDRShowError(meun.EnterNameHere, "");
+                HDRMessageBox.HDRShowError(menu.EnterNameHere, "");
                 return;
             }
             ImageHelper.getConfigureManager().getTmoPreferedParamConfig().SavePreferedParam(name, ImageHelper.getParamManager().Current());
@@ -414,7 +414,7 @@ namespace com.rensaro
             SaveParamsComBox.Items.AddRange(ImageHelper.getConfigureManager().getTmoPreferedParamConfig().GetPreferedParamNames().ToArray());
             if (SaveParamsComBox.Items.Count == 0)
             {
-                SaveParamsComBox.Text = meun.EnterNameHere;
+                SaveParamsComBox.Text = menu.EnterNameHere;
             }
             Params p = ImageHelper.getParamManager().Current();
             setSliderPosition(p);

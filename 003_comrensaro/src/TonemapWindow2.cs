@@ -48,7 +48,7 @@ namespace com.rensaro
 
         private Point pt;
 
-        private MenunLocalization meun;
+        private MenunLocalization menu;
 
         private bool _backOrForward;
 
@@ -225,8 +225,8 @@ namespace com.rensaro
         public TonemapWindow2(MainWindow m)
         {
             _master = m;
-            meun = new MenunLocalization();
-            meun.InitMenumString();
+            menu = new MenunLocalization();
+            menu.InitMenumString();
 
             _sizeChangeInitSwitch = true;
             // The localized strings below are applied after InitializeComponent, since the
@@ -240,55 +240,55 @@ namespace com.rensaro
             toolTip1.ReshowDelay = 500;
             toolTip1.ShowAlways = true;
 
-            this.Text = meun.ToneMappingWindowTittle;
+            this.Text = menu.ToneMappingWindowTittle;
 
-            toolTip1.SetToolTip(kryptonButton1, meun.ToneMappingWindowLeftButtonBack);
-            toolTip1.SetToolTip(kryptonButton2, meun.ToneMappingWindowLeftButtonForward);
-            toolTip1.SetToolTip(kryptonButton3, meun.ToneMappingWindowLeftButtonRotateClockwise);
-            toolTip1.SetToolTip(kryptonButton4, meun.ToneMappingWindowLeftButtonRotateAntiClockwise);
+            toolTip1.SetToolTip(kryptonButton1, menu.ToneMappingWindowLeftButtonBack);
+            toolTip1.SetToolTip(kryptonButton2, menu.ToneMappingWindowLeftButtonForward);
+            toolTip1.SetToolTip(kryptonButton3, menu.ToneMappingWindowLeftButtonRotateClockwise);
+            toolTip1.SetToolTip(kryptonButton4, menu.ToneMappingWindowLeftButtonRotateAntiClockwise);
 
             //Histogram Panel String
-            kryptonPage1.Text = meun.ToneMappingWindowHistogramRGBTab;
-            kryptonPage3.Text = meun.ToneMappingWindowHistogramRedTab;
-            kryptonPage4.Text = meun.ToneMappingWindowHistogramGreenTab;
-            kryptonPage5.Text = meun.ToneMappingWindowHistogramBlueTab;
+            kryptonPage1.Text = menu.ToneMappingWindowHistogramRGBTab;
+            kryptonPage3.Text = menu.ToneMappingWindowHistogramRedTab;
+            kryptonPage4.Text = menu.ToneMappingWindowHistogramGreenTab;
+            kryptonPage5.Text = menu.ToneMappingWindowHistogramBlueTab;
 
             //Setting Panel String
-            kryptonHeaderGroup5.ValuesPrimary.Heading = meun.ToneMappingWindowParamSettingTittle;
-            SaveParams.Text = meun.ToneMappingWindowParamSettingSave;
-            RemoveParams.Text = meun.ToneMappingWindowParamSettingRemove;
-            removeall.Text = meun.ToneMappingWindowParamSettingRemoveAll;
+            kryptonHeaderGroup5.ValuesPrimary.Heading = menu.ToneMappingWindowParamSettingTittle;
+            SaveParams.Text = menu.ToneMappingWindowParamSettingSave;
+            RemoveParams.Text = menu.ToneMappingWindowParamSettingRemove;
+            removeall.Text = menu.ToneMappingWindowParamSettingRemoveAll;
 
             //Tonemap Option Panel String
-            kryptonHeaderGroup1.ValuesPrimary.Heading = meun.ToneMappingWindowTonemapOptionTittle;
-            kryptonRadioButton3.Text = meun.ToneMappingWindowTonemapOptionLTB;
-            kryptonRadioButton2.Text = meun.ToneMappingWindowTonemapOptionLTE;
-            kryptonRadioButton1.Text = meun.ToneMappingWindowTonemapOptionFTC;
+            kryptonHeaderGroup1.ValuesPrimary.Heading = menu.ToneMappingWindowTonemapOptionTittle;
+            kryptonRadioButton3.Text = menu.ToneMappingWindowTonemapOptionLTB;
+            kryptonRadioButton2.Text = menu.ToneMappingWindowTonemapOptionLTE;
+            kryptonRadioButton1.Text = menu.ToneMappingWindowTonemapOptionFTC;
 
             //Tonemapp Param Panel String
-            kryptonHeaderGroup2.ValuesPrimary.Heading = meun.ToneMappingWindowTonemappParamTittle;
+            kryptonHeaderGroup2.ValuesPrimary.Heading = menu.ToneMappingWindowTonemappParamTittle;
 
             //Post Process Panel String
-            kryptonHeaderGroup4.ValuesPrimary.Heading = meun.ToneMappingWindowPostProcessTittle;
-            kryptonLabel7.Text = meun.ToneMappingWindowPostProcessR;
-            kryptonLabel6.Text = meun.ToneMappingWindowPostProcessG;
-            kryptonLabel5.Text = meun.ToneMappingWindowPostProcessB;
-            kryptonLabel8.Text = meun.ToneMappingWindowPostProcessBlackPoint;
-            kryptonLabel11.Text = meun.ToneMappingWindowPostProcessWhitePoint;
-            kryptonPage6.Text = meun.ToneMappingWindowPostProcessColorBalance;
-            kryptonPage7.Text = meun.ToneMappingWindowPostProcessPointClipping;
+            kryptonHeaderGroup4.ValuesPrimary.Heading = menu.ToneMappingWindowPostProcessTittle;
+            kryptonLabel7.Text = menu.ToneMappingWindowPostProcessR;
+            kryptonLabel6.Text = menu.ToneMappingWindowPostProcessG;
+            kryptonLabel5.Text = menu.ToneMappingWindowPostProcessB;
+            kryptonLabel8.Text = menu.ToneMappingWindowPostProcessBlackPoint;
+            kryptonLabel11.Text = menu.ToneMappingWindowPostProcessWhitePoint;
+            kryptonPage6.Text = menu.ToneMappingWindowPostProcessColorBalance;
+            kryptonPage7.Text = menu.ToneMappingWindowPostProcessPointClipping;
 
             //OK Cancel Reset BTN
-            kryptonButton8.Text = meun.ToneMappingWindowTonemapButtonOK;
-            kryptonButton7.Text = meun.ToneMappingWindowTonemapButtonReset;
-            kryptonButton6.Text = meun.ToneMappingWindowTonemapButtonCancel;
+            kryptonButton8.Text = menu.ToneMappingWindowTonemapButtonOK;
+            kryptonButton7.Text = menu.ToneMappingWindowTonemapButtonReset;
+            kryptonButton6.Text = menu.ToneMappingWindowTonemapButtonCancel;
 
             //Bottom Slider Size
-            LargeRadioButton.Text = meun.ToneMappingWindowBottomPanelLargeSize;
-            MediumRadioButton.Text = meun.ToneMappingWindowBottomPanelMediumSize;
-            SmallRadioButton.Text = meun.ToneMappingWindowBottomPanelSmallSize;
+            LargeRadioButton.Text = menu.ToneMappingWindowBottomPanelLargeSize;
+            MediumRadioButton.Text = menu.ToneMappingWindowBottomPanelMediumSize;
+            SmallRadioButton.Text = menu.ToneMappingWindowBottomPanelSmallSize;
 
-            validNumber = meun.ToneMappingWindowErrorMessageInvalidInputNumber;
+            validNumber = menu.ToneMappingWindowErrorMessageInvalidInputNumber;
 
             // Holds the panel's scroll position as it was at construction.
             pt = new Point(panelin.AutoScrollPosition.X, panelin.AutoScrollPosition.Y);
@@ -354,11 +354,11 @@ namespace com.rensaro
                 case ImageException.ExceptionType.UNSUPPORTED_IMAGE_FORMAT:
                     break;
                 case ImageException.ExceptionType.INVALID_EXIF_INFO:
-                    string Msg1 = meun.ToneMappingWindowErrorMessageTmoFailed;
+                    string Msg1 = menu.ToneMappingWindowErrorMessageTmoFailed;
                     HDRMessageBox.HDRShowError(Msg1);
                     break;
                 case ImageException.ExceptionType.MEMORY_ALLOC_FAILED:
-                    string Msg2 = meun.ToneMappingWindowErrorMessageMemoryAllocFailed;
+                    string Msg2 = menu.ToneMappingWindowErrorMessageMemoryAllocFailed;
                     HDRMessageBox.HDRShowError(Msg2);
                     break;
 
