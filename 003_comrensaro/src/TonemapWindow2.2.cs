@@ -529,7 +529,7 @@ namespace com.rensaro
             int value = 0;
             if (!NumberUtil.IntParse(box.Text.Trim(), ref value) || value < slider.Min || value > slider.Max)
             {
-                HDRMessageBox.HDRShowError(validNumber, "");
+                HDRMessageBox.HDRShowError(invalidNumberMessage, "");
                 box.Text = slider.Value.ToString();
                 return;
             }

@@ -44,7 +44,7 @@ namespace com.rensaro
 
         private Bitmap _result;
 
-        private string validNumber = string.Empty;
+        private string invalidNumberMessage = string.Empty;
 
         private Point pt;
 
@@ -288,7 +288,7 @@ namespace com.rensaro
             MediumRadioButton.Text = menu.ToneMappingWindowBottomPanelMediumSize;
             SmallRadioButton.Text = menu.ToneMappingWindowBottomPanelSmallSize;
 
-            validNumber = menu.ToneMappingWindowErrorMessageInvalidInputNumber;
+            invalidNumberMessage = menu.ToneMappingWindowErrorMessageInvalidInputNumber;
 
             // Holds the panel's scroll position as it was at construction.
             pt = new Point(panelin.AutoScrollPosition.X, panelin.AutoScrollPosition.Y);
