@@ -354,12 +354,10 @@ namespace com.rensaro
                 case ImageException.ExceptionType.UNSUPPORTED_IMAGE_FORMAT:
                     break;
                 case ImageException.ExceptionType.INVALID_EXIF_INFO:
-                    string Msg1 = menu.ToneMappingWindowErrorMessageTmoFailed;
-                    HDRMessageBox.HDRShowError(Msg1);
+                    HDRMessageBox.HDRShowError(menu.ToneMappingWindowErrorMessageTmoFailed);
                     break;
                 case ImageException.ExceptionType.MEMORY_ALLOC_FAILED:
-                    string Msg2 = menu.ToneMappingWindowErrorMessageMemoryAllocFailed;
-                    HDRMessageBox.HDRShowError(Msg2);
+                    HDRMessageBox.HDRShowError(menu.ToneMappingWindowErrorMessageMemoryAllocFailed);
                     break;
 
                 case ImageException.ExceptionType.OPERATION_FAILED:
