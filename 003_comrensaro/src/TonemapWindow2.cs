@@ -621,7 +621,6 @@ namespace com.rensaro
             _angle = (90 + _angle + 360) % 360;
             this._master.Angle = (ImageUtil.ImageRotateAngle)_angle;
 
-            p.Lum = p.Lum;
             ImageHelper.getWorkFlowManager().getPostWorkFlow().normalWorkFlow(p, ref img, (ImageUtil.ImageRotateAngle)_angle);
             Modified = true;
             Result = img;
@@ -653,7 +652,6 @@ namespace com.rensaro
             _angle = (-90 + _angle + 360) % 360;
             this._master.Angle = (ImageUtil.ImageRotateAngle)_angle;
 
-            p.Lum = p.Lum;
             Modified = true;
             ImageHelper.getWorkFlowManager().getPostWorkFlow().normalWorkFlow(p, ref img, (ImageUtil.ImageRotateAngle)_angle);
             canvas1.Image = img;
