@@ -203,10 +203,9 @@ namespace com.rensaro
         public void FormSample_MouseWheel(object sender, MouseEventArgs e)
         {
             Point location = new Point(e.X, e.Y);
-            Point loc = this.Location;
             // Adding the form's location moves the event position toward screen space, so it can
             // be tested against the screen rectangles below.
-            location.Offset(loc.X, this.Location.Y);
+            location.Offset(this.Location.X, this.Location.Y);
             Rectangle PanelRectangle = panelin.RectangleToScreen(panelin.DisplayRectangle);
             if (PanelRectangle.Contains(location) || (customScrollbar1.RectangleToScreen(customScrollbar1.DisplayRectangle)).Contains(location))
             {
