@@ -255,9 +255,9 @@ namespace com.rensaro
 			this.smoothResult = (this.srcBitmap.Clone() as Bitmap);
 			canvas.Image = this.srcBitmap;
 			this.smoothProcessor = new SmoothProcessor("smoothProcessor");
-			this.smoothProcessor.addProgressChangedEventHandle(new EventHandler(this.SmoothCompeleted));
+			this.smoothProcessor.addProgressChangedEventHandle(new EventHandler(this.SmoothCompleted));
 		}
-		private void SmoothCompeleted(object sender, EventArgs e)
+		private void SmoothCompleted(object sender, EventArgs e)
 		{
 			// Runs when the processor reports. It shows the result, hides the main window's busy
 			// indicator and unlocks the controls.
@@ -302,7 +302,7 @@ namespace com.rensaro
 		private void mSlider1_MouseMove(object sender, MouseEventArgs e)
 		{
 		}
-		private void UnEnableSlider()
+		private void DisableSlider()
 		{
 			this.mSlider1.Enabled = false;
 			this.mSlider2.Enabled = false;
@@ -327,10 +327,10 @@ namespace com.rensaro
 			this.mSlider1_ValueChanged(sender, e);
 			int metric = this.mSlider1.Value;
 			int corr = this.mSlider2.Value;
-			// The sliders and both buttons stay disabled until SmoothCompeleted, so no second run
+			// The sliders and both buttons stay disabled until SmoothCompleted, so no second run
 			// can start on the same bitmaps and OK or Cancel cannot be pressed mid-run.
-			this.UnEnableSlider();
-			// cancel stays true while a run is busy; SmoothCompeleted clears it.
+			this.DisableSlider();
+			// cancel stays true while a run is busy; SmoothCompleted clears it.
 			this.cancel = true;
 			// The processor writes into smoothResult and reads from srcBitmap, so the original
 			// stays intact for Cancel.
@@ -347,7 +347,7 @@ namespace com.rensaro
 			this.mSlider2_ValueChanged(sender, e);
 			int metric = this.mSlider1.Value;
 			int corr = this.mSlider2.Value;
-			this.UnEnableSlider();
+			this.DisableSlider();
 			this.cancel = true;
 			this.smoothProcessor.Init(this.smoothResult, this.srcBitmap, metric, corr);
 			if (this.canvasShow.Image != null)
