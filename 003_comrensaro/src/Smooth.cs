@@ -266,7 +266,7 @@ namespace com.rensaro
 			this.EnableSlider();
 			this.cancel = false;
 		}
-		private unsafe void SmoothAlgorithm(int param1, int param2)
+		private unsafe void CopySourceToResult(int param1, int param2)
 		{
 			BitmapData resultData = this.smoothResult.LockBits(new Rectangle(0, 0, this.smoothResult.Width, this.smoothResult.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 			BitmapData srcData = this.srcBitmap.LockBits(new Rectangle(0, 0, this.srcBitmap.Width, this.srcBitmap.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
