@@ -160,7 +160,7 @@ namespace com.rensaro
 
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                txtOrgFilePath.Text = folderBrowserDialog.SelectedPath.ToString();
+                txtOrgFilePath.Text = folderBrowserDialog.SelectedPath;
                 ImageHelper.getConfigureManager().getHDRConfig().OpenBatchInputPath = folderBrowserDialog.SelectedPath;
             }
         }
@@ -186,7 +186,7 @@ namespace com.rensaro
                 imagetype[i].ImageName = fileName[i];
                 // The extension is taken without the dot. Every name here has passed InitOrgFile
                 // and so has an extension; a name without one would make Substring(1, -1) throw.
-                imagetype[i].ImageLastName = Path.GetExtension(fileName[i]).Substring(1, Path.GetExtension(fileName[i]).ToString().Length - 1);
+                imagetype[i].ImageLastName = Path.GetExtension(fileName[i]).Substring(1, Path.GetExtension(fileName[i]).Length - 1);
             }
 
             for (int i = 0; i < count; i++)
@@ -231,7 +231,7 @@ namespace com.rensaro
             {
                 // IsImageFileOk compares against lowercase extensions with the dot, so the
                 // extension is lowered first. All other files in the folder are left out.
-                if (IsImageFileOk(System.IO.Path.GetExtension(fileName[i]).ToLower().ToString()))
+                if (IsImageFileOk(System.IO.Path.GetExtension(fileName[i]).ToLower()))
                 {
                     getAppointedFormatPic.Add(fileName[i]);
                 }
@@ -283,10 +283,10 @@ namespace com.rensaro
 
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                txtSavJpg.Text = folderBrowserDialog.SelectedPath.ToString();
+                txtSavJpg.Text = folderBrowserDialog.SelectedPath;
 
                 //检查输入、输出目录设定的是否相同，如果相同则提示用户重新选择输出目录。
-                if (txtSavJpg.Text == txtOrgFilePath.Text.ToString())
+                if (txtSavJpg.Text == txtOrgFilePath.Text)
                 {
                     HDRMessageBox.HDRShowError(InputAndOutputFolderShouldBeDifferent, "NOcancel");
                 }
@@ -306,8 +306,8 @@ namespace com.rensaro
 
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                txtSavHDRFilePath = folderBrowserDialog.SelectedPath.ToString();
-                ProccessWord(txtSavHDRFilePath.ToString());
+                txtSavHDRFilePath = folderBrowserDialog.SelectedPath;
+                ProccessWord(txtSavHDRFilePath);
             }
         }
         #endregion
@@ -417,8 +417,8 @@ namespace com.rensaro
         {
             #region 判断路径是否有效，是否一致
             //检查输入路径输出路径是否有效
-            ImageHelper.getConfigureManager().getHDRConfig().OpenBatchInputPath = txtOrgFilePath.Text.ToString().Trim();
-            ImageHelper.getConfigureManager().getHDRConfig().OpenBatchOutputPath = txtSavJpg.Text.ToString().Trim();
+            ImageHelper.getConfigureManager().getHDRConfig().OpenBatchInputPath = txtOrgFilePath.Text.Trim();
+            ImageHelper.getConfigureManager().getHDRConfig().OpenBatchOutputPath = txtSavJpg.Text.Trim();
             if (!System.IO.Directory.Exists(txtOrgFilePath.Text))
             {
                 HDRMessageBox.HDRShowError(CanNotFindInputFilePath, "nocancel");
@@ -482,7 +482,7 @@ namespace com.rensaro
             }
             else
             {
-                if (txtSavJpg.Text.ToString() == txtOrgFilePath.Text.ToString())
+                if (txtSavJpg.Text == txtOrgFilePath.Text)
                 {
                     HDRMessageBox.HDRShowError(InputAndOutputFolderShouldBeDifferent, "NOcancel");
                     return;
@@ -514,7 +514,7 @@ namespace com.rensaro
             else
             {
 
-                this.sNum = int.Parse(kcbbNum.Text.ToString());
+                this.sNum = int.Parse(kcbbNum.Text);
             }
 
 
@@ -572,15 +572,15 @@ namespace com.rensaro
                     while ((icount < sNum - 1) && (gFile < _OrgFileName.Length - 1))
                     {
                         //判断文件名是否符合输出方法（扩展名）
-                        if (Path.GetExtension(_OrgFileName[gFile]).ToLower().ToString() == Path.GetExtension(_OrgFileName[gFile + 1]).ToLower().ToString())
+                        if (Path.GetExtension(_OrgFileName[gFile]).ToLower() == Path.GetExtension(_OrgFileName[gFile + 1]).ToLower())
                         {
                             gFile++;
 
 
                             // 取输出部分文件名/标头
-                            int FileLast = GetFileLastName(_OrgFileName[gFile - 1].ToString(), _OrgFileName[gFile].ToString());
+                            int FileLast = GetFileLastName(_OrgFileName[gFile - 1], _OrgFileName[gFile]);
 
-                            outName = outName + "_" + (_OrgFileName[gFile].ToString()).Substring(FileLast, (_OrgFileName[gFile].ToString()).LastIndexOf('.') - FileLast);
+                            outName = outName + "_" + _OrgFileName[gFile].Substring(FileLast, _OrgFileName[gFile].LastIndexOf('.') - FileLast);
                             icount++;
 
 
@@ -665,7 +665,7 @@ namespace com.rensaro
                 }
                 catch (Exception es)
                 {
-                    MessageBox.Show(es.Message.ToString());
+                    MessageBox.Show(es.Message);
                 }
             }
             else
@@ -681,7 +681,7 @@ namespace com.rensaro
                 }
                 catch (Exception es)
                 {
-                    MessageBox.Show(es.Message.ToString());
+                    MessageBox.Show(es.Message);
                 }
             }
             btnStop.Enabled = true;
