@@ -166,13 +166,13 @@ namespace com.rensaro
         }
         #endregion
 
-        #region InertSort
+        #region SortByExtension
         /// <summary>
         /// 插入排序
         /// </summary>
         /// <param name="fileName"></param>
         /// <returns></returns>
-        public string[] InertSort(string[] fileName)
+        public string[] SortByExtension(string[] fileName)
         {
 
             int count = fileName.Length;
@@ -307,7 +307,7 @@ namespace com.rensaro
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
                 txtSavHDRFilePath = folderBrowserDialog.SelectedPath;
-                ProccessWord(txtSavHDRFilePath);
+                DrawPathOnProgressBar(txtSavHDRFilePath);
             }
         }
         #endregion
@@ -393,7 +393,7 @@ namespace com.rensaro
 
         #endregion
 
-        private void ProccessWord(string Filename)
+        private void DrawPathOnProgressBar(string path)
         {
             // Draws the chosen path straight onto the progress bar surface. This is not part of
             // the control's own painting, so the next repaint removes it. The short sleep and
@@ -402,7 +402,7 @@ namespace com.rensaro
             Font drawFont = new Font("宋体", 10);//创建字体对象
             Brush drawBrush = Brushes.Black;//创建画刷对象
             Point point = new Point(2, 7);//点对象
-            g.DrawString(string.Format("{0}", Filename), drawFont, drawBrush, point);//绘制文字
+            g.DrawString(string.Format("{0}", path), drawFont, drawBrush, point);//绘制文字
             System.Threading.Thread.Sleep(50);//线程暂停50毫秒
             Application.DoEvents();//执行消息循环
         }
@@ -459,7 +459,7 @@ namespace com.rensaro
             // sit next to each other for grouping.
             Array.Sort(_OrgFileNameAll);
             _OrgFileName = InitOrgFile(_OrgFileNameAll);
-            _OrgFileName = InertSort(_OrgFileName);
+            _OrgFileName = SortByExtension(_OrgFileName);
 
 
 
@@ -578,9 +578,9 @@ namespace com.rensaro
 
 
                             // 取输出部分文件名/标头
-                            int FileLast = GetFileLastName(_OrgFileName[gFile - 1], _OrgFileName[gFile]);
+                            int firstDifference = GetFirstDifferenceIndex(_OrgFileName[gFile - 1], _OrgFileName[gFile]);
 
-                            outName = outName + "_" + _OrgFileName[gFile].Substring(FileLast, _OrgFileName[gFile].LastIndexOf('.') - FileLast);
+                            outName = outName + "_" + _OrgFileName[gFile].Substring(firstDifference, _OrgFileName[gFile].LastIndexOf('.') - firstDifference);
                             icount++;
 
 
@@ -697,7 +697,7 @@ namespace com.rensaro
         /// <param name="s1"></param>
         /// <param name="s2"></param>
         /// <returns></returns>
-        private int GetFileLastName(string s1, string s2)
+        private int GetFirstDifferenceIndex(string s1, string s2)
         {
             // Returns the first index where s1 and s2 differ, or s1.Length if s2 starts with all
             // of s1. Any s1 of length 0 or 1 gives 1. s2 must reach at least that far, or
