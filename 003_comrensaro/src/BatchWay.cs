@@ -64,7 +64,7 @@ namespace com.rensaro
         /// <summary>
         /// Brightness before GetLum, restored after each progress report and on Stop.
         /// </summary>
-        int temper;//运行前保存的亮度值
+        int savedLum;//运行前保存的亮度值
         /// <summary>
         /// Read once when the form is created. "JP" resizes and moves the setting buttons in
         /// BatchWay_Load.
@@ -93,7 +93,7 @@ namespace com.rensaro
         {
             if (BatchParams.param.Method == TonemapParam.Methods.FastToneCompression)
             {
-                BatchParams.param.Lum = temper;
+                BatchParams.param.Lum = savedLum;
             }
             // After Stop or closing, late progress reports must not move the bar or re-enable the
             // controls.
@@ -650,10 +650,10 @@ namespace com.rensaro
             //选择模式
             if (BatchParams.param.Method == TonemapParam.Methods.FastToneCompression)
             {
-                // GetLum replaces Lum with the value the processor uses. temper keeps the slider
+                // GetLum replaces Lum with the value the processor uses. savedLum keeps the slider
                 // value so progress_change and btn_Stop_Click can put it back, and the saved
                 // preset does not drift from run to run.
-                temper = BatchParams.param.Lum;
+                savedLum = BatchParams.param.Lum;
                 BatchParams.param.Lum=GetLumValue.GetLum(BatchParams.param.Lum);
                 try
                 {
@@ -1079,7 +1079,7 @@ namespace com.rensaro
         {
             if (ImageHelper.getBatchManager().getBatchProcessor() != null && BatchParams.param.Method == TonemapParam.Methods.FastToneCompression)
             {
-                BatchParams.param.Lum = temper;
+                BatchParams.param.Lum = savedLum;
             }
 
             // _isAbort is set before abort() so that reports raised while stopping are ignored.
