@@ -619,16 +619,16 @@ namespace com.rensaro
 
 
             string[][] groupedFileName = new string[j][];
-            string[] groupedOutFilrName = new string[j];
+            string[] groupedOutFileName = new string[j];
             for (int i = 0; i < j; ++i)
             {
                 groupedFileName[i] = new string[sNum];
                 groupedFileName[i] = tempFileNames[i];
-                groupedOutFilrName[i] = _outFileName[i];
+                groupedOutFileName[i] = _outFileName[i];
             }
 
             // A null first output name means no set of sNum files was completed.
-            if (groupedOutFilrName[0] == null)
+            if (groupedOutFileName[0] == null)
             {
                 HDRMessageBox.HDRShowError(CanNotGroupThesePictures, "ca");
                 return;
@@ -643,7 +643,7 @@ namespace com.rensaro
             lbProgress.Text = menu.BatchWayWindowTextProgress + " 0%";
             this.progressBar1.Maximum = 100;
             BatchParams.filenames = groupedFileName;
-            BatchParams.outfilenames = groupedOutFilrName;
+            BatchParams.outfilenames = groupedOutFileName;
             BatchParams.is32BitSave = chkJpgHdr.Checked;
             BatchParams.alignParam = GetAlignParam(alignMethod);
 
