@@ -445,12 +445,11 @@ namespace com.rensaro
                 return;
             }
 
-            string getNumber = kcbbNum.Text;
-            int getINT = Convert.ToInt32(getNumber);
-            int CheckNumber = System.IO.Directory.GetFiles(txtOrgFilePath.Text).Length;
+            int perSet = Convert.ToInt32(kcbbNum.Text);
+            int fileCount = System.IO.Directory.GetFiles(txtOrgFilePath.Text).Length;
 
             // 检测文件数量
-            if (CheckNumber < getINT)
+            if (fileCount < perSet)
             {
                 HDRMessageBox.HDRShowError(CheckFileCount, "cancel");
                 return;
