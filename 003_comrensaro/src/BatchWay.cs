@@ -983,7 +983,7 @@ namespace com.rensaro
             BatchParams.param.Method = TonemapParam.Methods.FastToneCompression;
             Setting setting = new Setting(TonemapParam.Methods.FastToneCompression);//执行LocalTonemap窗体
             // ToneType follows ToneNum: 1 is LTB, 2 is LTE, 3 is FTC.
-            setting.ToneType = 1;//执行Method方法
+            setting.ToneType = (int)ToneNum.LTB;//执行Method方法
             
             setting.ShowDialog();
         }
@@ -1038,14 +1038,14 @@ namespace com.rensaro
         {
             BatchParams.param.Method = TonemapParam.Methods.Photographic;
             Setting setting = new Setting(TonemapParam.Methods.Photographic);
-            setting.ToneType = 2;//执行Method方法
+            setting.ToneType = (int)ToneNum.LTE;//执行Method方法
             setting.ShowDialog();
         }
         private void btnSetGB_Click(object sender, EventArgs e)
         {
              BatchParams.param.Method = TonemapParam.Methods.GradientDomain;
             Setting setting = new Setting(TonemapParam.Methods.GradientDomain);//执行LocalTonemap窗体
-            setting.ToneType = 3;//执行Method方法
+            setting.ToneType = (int)ToneNum.FTC;//执行Method方法
             setting.ShowDialog();
         }
 
