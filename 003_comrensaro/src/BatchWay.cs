@@ -60,7 +60,7 @@ namespace com.rensaro
         /// <summary>
         /// Shots per set; this stays 2 until a run reads the combo box.
         /// </summary>
-        int sNum = 2;
+        int shotsPerSet = 2;
         /// <summary>
         /// Brightness before GetLum, restored after each progress report and on Stop.
         /// </summary>
@@ -508,12 +508,12 @@ namespace com.rensaro
             // "ALL" puts every image into a single set.
             if (kcbbNum.Text == "ALL")
             {
-                this.sNum = _OrgFileName.Length;
+                this.shotsPerSet = _OrgFileName.Length;
             }
             else
             {
 
-                this.sNum = int.Parse(kcbbNum.Text);
+                this.shotsPerSet = int.Parse(kcbbNum.Text);
             }
 
 
@@ -532,7 +532,7 @@ namespace com.rensaro
             string[][] tempFileNames = new string[LenFileName][];
             for (int i1 = 0; i1 < LenFileName; ++i1)
             {
-                tempFileNames[i1] = new string[this.sNum];
+                tempFileNames[i1] = new string[this.shotsPerSet];
             }
 
 
@@ -540,7 +540,7 @@ namespace com.rensaro
             #region 分组
             // With one shot per set, every image is its own set and keeps its base name for the
             // output.
-            if (sNum == 1)
+            if (shotsPerSet == 1)
             {
                 for (int i = 0, k = 0; i < _OrgFileName.Length; i++, k++)
                 {
@@ -553,57 +553,57 @@ namespace com.rensaro
             }
             else
             {
-                // Walks the sorted image list and cuts it into sets of sNum consecutive files with
-                // the same extension, compared case-insensitively. gFile is the next unused file
-                // and zNum is the slot being filled. The loop stops before the last file, so the
-                // last file never opens a set of its own, and a trailing run shorter than sNum is
-                // dropped.
-                for (int gFile = 0, zNum = 0; gFile < _OrgFileName.Length - 1; zNum++)
+                // Walks the sorted image list and cuts it into sets of shotsPerSet consecutive
+                // files with the same extension, compared case-insensitively. fileIndex is the next
+                // unused file and setIndex is the slot being filled. The loop stops before the last
+                // file, so the last file never opens a set of its own, and a trailing run shorter
+                // than shotsPerSet is dropped.
+                for (int fileIndex = 0, setIndex = 0; fileIndex < _OrgFileName.Length - 1; setIndex++)
                 {
-                    int icount = 0;
+                    int shotCount = 0;
                     // 取输出部分文件名/标头
-                    string outName = Path.GetFileNameWithoutExtension(_OrgFileName[gFile]);
+                    string outName = Path.GetFileNameWithoutExtension(_OrgFileName[fileIndex]);
 
-                    tempFileNames[zNum][0] = _OrgFileName[gFile];
-                    // Collects sNum - 1 more files after the first one. A change of extension ends
-                    // the attempt and moves gFile onto the file with the new extension, so that
-                    // file can open the next set.
-                    while ((icount < sNum - 1) && (gFile < _OrgFileName.Length - 1))
+                    tempFileNames[setIndex][0] = _OrgFileName[fileIndex];
+                    // Collects shotsPerSet - 1 more files after the first one. A change of
+                    // extension ends the attempt and moves fileIndex onto the file with the new
+                    // extension, so that file can open the next set.
+                    while ((shotCount < shotsPerSet - 1) && (fileIndex < _OrgFileName.Length - 1))
                     {
                         //判断文件名是否符合输出方法（扩展名）
-                        if (Path.GetExtension(_OrgFileName[gFile]).ToLower() == Path.GetExtension(_OrgFileName[gFile + 1]).ToLower())
+                        if (Path.GetExtension(_OrgFileName[fileIndex]).ToLower() == Path.GetExtension(_OrgFileName[fileIndex + 1]).ToLower())
                         {
-                            gFile++;
+                            fileIndex++;
 
 
                             // 取输出部分文件名/标头
-                            int firstDifference = GetFirstDifferenceIndex(_OrgFileName[gFile - 1], _OrgFileName[gFile]);
+                            int firstDifference = GetFirstDifferenceIndex(_OrgFileName[fileIndex - 1], _OrgFileName[fileIndex]);
 
-                            outName = outName + "_" + _OrgFileName[gFile].Substring(firstDifference, _OrgFileName[gFile].LastIndexOf('.') - firstDifference);
-                            icount++;
+                            outName = outName + "_" + _OrgFileName[fileIndex].Substring(firstDifference, _OrgFileName[fileIndex].LastIndexOf('.') - firstDifference);
+                            shotCount++;
 
 
                             // 添加文件路径为临时文件
-                            tempFileNames[zNum][icount] = _OrgFileName[gFile];
+                            tempFileNames[setIndex][shotCount] = _OrgFileName[fileIndex];
                         }
                         else
                         {
                             // 类型变动跳出循环
-                            gFile++;
+                            fileIndex++;
                             break;
                         }
                     }//end of while
                     //判断匹配是否成功<符合要求后开始添加文件名输出>
-                    if (icount == sNum - 1)
+                    if (shotCount == shotsPerSet - 1)
                     {
                         outName = Path.Combine(txtSavJpgFilePath, outName);
-                        _outFileName[zNum] = outName;
-                        j = zNum;
-                        gFile++;
+                        _outFileName[setIndex] = outName;
+                        j = setIndex;
+                        fileIndex++;
                     }
                     else
                     {
-                        zNum--;
+                        setIndex--;
                     }
 
                 }
@@ -621,12 +621,12 @@ namespace com.rensaro
             string[] groupedOutFileName = new string[j];
             for (int i = 0; i < j; ++i)
             {
-                groupedFileName[i] = new string[sNum];
+                groupedFileName[i] = new string[shotsPerSet];
                 groupedFileName[i] = tempFileNames[i];
                 groupedOutFileName[i] = _outFileName[i];
             }
 
-            // A null first output name means no set of sNum files was completed.
+            // A null first output name means no set of shotsPerSet files was completed.
             if (groupedOutFileName[0] == null)
             {
                 HDRMessageBox.HDRShowError(CanNotGroupThesePictures, "ca");
