@@ -223,21 +223,21 @@ namespace com.rensaro
         private string[] InitOrgFile(string[] fileName)
         {
 
-            int getNumber = fileName.Length;
+            int count = fileName.Length;
 
-            List<string> getAppointedFormatPic = new List<string>();
+            List<string> imageFiles = new List<string>();
 
-            for (int i = 0; i < getNumber; i++)
+            for (int i = 0; i < count; i++)
             {
                 // IsImageFileOk compares against lowercase extensions with the dot, so the
                 // extension is lowered first. All other files in the folder are left out.
                 if (IsImageFileOk(System.IO.Path.GetExtension(fileName[i]).ToLower()))
                 {
-                    getAppointedFormatPic.Add(fileName[i]);
+                    imageFiles.Add(fileName[i]);
                 }
             }
 
-            return getAppointedFormatPic.ToArray();
+            return imageFiles.ToArray();
         }
         #endregion
 
