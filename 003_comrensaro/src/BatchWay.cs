@@ -368,7 +368,7 @@ namespace com.rensaro
                     param = AlignParam.NoAlign;
                     break;
                 case AlignParam.AlignMethod.XY_SHIFT_ONLY:
-                    param = AlignParam._xyShiftOnly;
+                    param = AlignParam.xyShiftOnly;
                     break;
                 case AlignParam.AlignMethod.XY_SHIFT_ROTATE:
                     // The 8- or 16-bit variant is chosen from the first source file only: raw

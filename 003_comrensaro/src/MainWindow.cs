@@ -91,7 +91,7 @@ namespace com.rensaro
         public void Open(string[] files)
         {
             setBusy(true);
-            GlobalManager.getProcessorManager().runAlignMergeProcessor(files, AlignParam._xyShiftOnly);
+            GlobalManager.getProcessorManager().runAlignMergeProcessor(files, AlignParam.xyShiftOnly);
         }
 
         private void ProcessCompleted(object sender, EventArgs e)

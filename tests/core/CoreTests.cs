@@ -42,7 +42,7 @@ public class CoreTests
 
     internal static XImage Merge(string[] files)
     {
-        ProgressArgs args = Run(() => GlobalManager.getProcessorManager().runAlignMergeProcessor(files, AlignParam._xyShiftOnly));
+        ProgressArgs args = Run(() => GlobalManager.getProcessorManager().runAlignMergeProcessor(files, AlignParam.xyShiftOnly));
         Assert.False(args.Error, "" + args.ExceptionInfo);
         return GlobalManager.getIXImageManager().getCurrentXImage();
     }
@@ -93,7 +93,7 @@ public class CoreTests
         string dir = TestImages.NewFolder();
         string[] files = TestImages.Bracket(dir, "a", 160, 120, ImageFormat.Png, ".png");
         files[1] = TestImages.Bracket(dir, "b", 120, 90, ImageFormat.Png, ".png")[1];
-        ProgressArgs args = Run(() => GlobalManager.getProcessorManager().runAlignMergeProcessor(files, AlignParam._xyShiftOnly));
+        ProgressArgs args = Run(() => GlobalManager.getProcessorManager().runAlignMergeProcessor(files, AlignParam.xyShiftOnly));
         Assert.True(args.Error);
         Assert.IsType<MergeDiffSizeException>(args.ExceptionInfo);
     }
@@ -104,7 +104,7 @@ public class CoreTests
         string dir = TestImages.NewFolder();
         string[] files = TestImages.Bracket(dir, "a", 160, 120, ImageFormat.Png, ".png");
         File.WriteAllText(files[2], "not an image");
-        ProgressArgs args = Run(() => GlobalManager.getProcessorManager().runAlignMergeProcessor(files, AlignParam._xyShiftOnly));
+        ProgressArgs args = Run(() => GlobalManager.getProcessorManager().runAlignMergeProcessor(files, AlignParam.xyShiftOnly));
         Assert.True(args.Error);
         Assert.IsType<InputException>(args.ExceptionInfo);
     }

@@ -22,7 +22,7 @@ namespace com.imaging.appbase.model.param
         public bool bGradient = false;
 
         public static AlignParam NoAlign = new AlignParam();
-        public static AlignParam _xyShiftOnly = new AlignParam { bAlign = true };
+        public static AlignParam xyShiftOnly = new AlignParam { bAlign = true };
         public static AlignParam xy8ShiftAndRotation = new AlignParam { bAlign = true, bOnlyShift = false, iRotateStepNum = 10, fRotateStepValue = 0.1f };
         public static AlignParam xy16ShiftAndRotation = new AlignParam { bAlign = true, Method = AlignMethod.Slow, bOnlyShift = false, iRotateStepNum = 10, fRotateStepValue = 0.1f, bGradient = true };
     }
