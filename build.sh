@@ -23,8 +23,8 @@ case "${1:-test}" in
     [ "$rc" -eq 0 ] && [ -n "$total" ]
     ;;
   run)
-    dotnet build 003_comrensaro/com.rensaro.csproj -nologo -v q -clp:ErrorsOnly
-    if [ -z "$DISPLAY" ]; then exec xvfb-run -a mono 003_comrensaro/bin/Debug/net48/com.rensaro.exe; fi
-    exec mono 003_comrensaro/bin/Debug/net48/com.rensaro.exe
+    dotnet build com.rensaro/com.rensaro.csproj -nologo -v q -clp:ErrorsOnly
+    if [ -z "$DISPLAY" ]; then exec xvfb-run -a mono com.rensaro/bin/Debug/net48/com.rensaro.exe; fi
+    exec mono com.rensaro/bin/Debug/net48/com.rensaro.exe
     ;;
 esac
