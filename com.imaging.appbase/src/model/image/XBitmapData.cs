@@ -578,27 +578,9 @@ namespace com.imaging.appbase.model.image
             /** set "managed" to null */
             this.param = null;
 
-            // Frees the same buffers as Free, using byteLen and lumByteLen as the sizes, and clears
-            // the pointers, so a second Dispose or a later Free frees nothing twice.
-            if (((IntPtr)data) != IntPtr.Zero)
-            {
-                IntPtr tmpImageData = new IntPtr(data);
-                MemoryUtil.FreeLarge(tmpImageData, byteLen);
-            }
-            data = null;
-
-            if (((IntPtr)lum) != IntPtr.Zero)
-            {
-                IntPtr lumPtr = new IntPtr(lum);
-                MemoryUtil.FreeLarge(lumPtr, lumByteLen);
-            }
-            if (((IntPtr)lumOut) != IntPtr.Zero)
-            {
-                IntPtr lumOutPtr = new IntPtr(lumOut);
-                MemoryUtil.FreeLarge(lumOutPtr, lumByteLen);
-            }
-            lum = null;
-            lumOut = null;
+            // Frees the same buffers as Free, which clears the pointers, so a second Dispose or
+            // a later Free frees nothing twice.
+            Free();
         }
     }
 }
